@@ -207,6 +207,18 @@ public partial class BattleManager : MonoBehaviour {
 		}
 	}
 	
+	// Runs as a hand is thrown, on a draw and in cham-cham-cham: the battle sound.
+	public void StillPower()
+	{
+		SoundManager.instance.myAudio.PlayOneShot(SoundManager.instance.battleSnd);
+	}
+	// The tutorial's scripted loss: the dodge screen opens with its hint.
+	public void TutoCham()
+	{
+		ChamChamCham();
+		tutoObj[11].SetActive(true);
+		tutoLabel[7].SetActive(true);
+	}
 	//참참참 선택
 	public void ChamLeft()
 	{
@@ -358,6 +370,37 @@ public partial class BattleManager : MonoBehaviour {
 		AttackType = 2;
 	}
 	
+	//파이널 스킬 입력
+	// Each button enters one step; CheckFNSTime and CheckFNSTimeDraw fire the skill once all three are in.
+	public void FinalSkillSum1()
+	{
+		finalSkillSumNum1 = 1;
+		FinalSkillMark(1);
+	}
+	public void FinalSkillSum2()
+	{
+		finalSkillSumNum2 = 1;
+		FinalSkillMark(2);
+	}
+	public void FinalSkillSum3()
+	{
+		finalSkillSumNum3 = 1;
+		FinalSkillMark(3);
+	}
+	// Shows the marker of step n for the skill type in use, the markers each reset hides.
+	void FinalSkillMark(int n)
+	{
+		if(finalSkillTypeNum == 0)
+		{
+			finalAttackObj[n].SetActive(true);
+		}else if(finalSkillTypeNum == 1)
+		{
+			volcanoObj[n].SetActive(true);
+		}else if(finalSkillTypeNum == 2)
+		{
+			healObj[n].SetActive(true);
+		}
+	}
 	//주인공의 스킬 설명
 	public void HeroSkillNum1()	//검 스연스
 	{

@@ -729,6 +729,27 @@ public partial class BattleManager : MonoBehaviour
 
 
     /// <summary>
+    /// Opens the battle that BattleOver closes, once MonsterManager has passed the enemy in and the
+    /// fade has run: the monster is marked beaten, the timers start and the first round opens.
+    /// </summary>
+    public void BattleStart()
+    {
+        GameManager.instance.inGameMonLife[EnemyNum] = 1;
+        PlayerPrefs.SetInt("inGameMonLife[" + EnemyNum + "]", 1);
+        battleOverNum = 0;
+        battleTimeControl = 1;
+        // The book chosen: 0 final attack, 1 volcano, 2 heal, 3 none.
+        finalSkillTypeNum = GameManager.instance.finalBookNum;
+        GameManager.instance.BattleUI[0].SetActive(true);
+        GameManager.instance.BattleUI[1].SetActive(true);
+        battleBlack.SetActive(true);
+        EnemyNumB[EnemyListNum].SetActive(true);
+        bMLvLabel.text = "" + EnemyLv;
+        bHeroLvLabel.text = "" + GameManager.instance.heroLv;
+        FadeFalse();
+        FirstRSP();
+    }
+    /// <summary>
     /// Returns from battle to the map. It clears every battle flag and buff, restores normal speed
     /// and music, and refreshes the map HUD. Buff counters must be zeroed here, or they would carry
     /// into the next fight.
