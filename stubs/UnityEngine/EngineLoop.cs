@@ -28,7 +28,7 @@ namespace UnityEngine
         static double now;
         static long order;
 
-        public static bool QuitRequested { get; private set; }
+        public static bool QuitRequested { get; set; }
 
         public static IEnumerable<GameObject> Objects => objects.Where(o => !o.destroyed);
 
@@ -50,7 +50,7 @@ namespace UnityEngine
         /// <summary>Runs frames of frameLength seconds until seconds have passed.</summary>
         public static void Run(float seconds, float frameLength = 1f / 30f)
         {
-            for (float done = 0; done < seconds - 1e-4f && !QuitRequested; done += frameLength)
+            for (float done = 0; done < seconds - 1e-4f; done += frameLength)
                 Frame(frameLength);
         }
 
@@ -81,6 +81,15 @@ namespace UnityEngine
             foreach (var c in coroutines.Where(c => c.resumeAt <= now).ToList())
                 Step(c);
             keysDown.Clear();
+        }
+
+        /// <summary>A button press: calls that public method on the object's scripts; false if none has it.</summary>
+        public static bool Click(GameObject target, string method)
+        {
+            var receivers = target.components.OfType<MonoBehaviour>()
+                .Where(b => b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null) != null).ToList();
+            foreach (var b in receivers) Call(b, method);
+            return receivers.Count > 0;
         }
 
         /// <summary>Gives the object's scripts OnTriggerEnter2D from a collider on an object with that tag.</summary>

@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class MapTests
+{
+    [Fact]
+    public void BothScenesLoadAndRunWithNothingLogged()
+    {
+        var log = new StringWriter();
+        var error = Console.Error;
+        Console.SetError(log);
+        try
+        {
+            using var play = new Play();
+            play.Do("load MainTitle", "wait 3");
+            play.NewGame();
+            play.Do("wait 3");
+        }
+        finally
+        {
+            Console.SetError(error);
+        }
+        Assert.Equal("", log.ToString());
+    }
+
+    [Fact]
+    public void SwitchTouchedHidesItsDoor()
+    {
+        using var play = new Play();
+        play.NewGame();
+        string shown = play.Do("touch Switch0 Hero");
+        Assert.Contains("hidden SwitchManager.lockDoors[0]", shown);
+        Assert.Contains("shown SwitchManager.BtnUIIn", shown);
+    }
+
+    [Fact]
+    public void PlayTimeRecordHoldsTheTimePlayed()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Do("wait 65", "click GameManager LeaderBoardTimeSet");
+        // 1 minute and 5 seconds pack into 1000 + 5 * 10.
+        Assert.InRange(PlayerPrefs.GetInt("leaderTime"), 1049, 1052);
+    }
+}
