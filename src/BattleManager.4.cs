@@ -283,9 +283,9 @@ public partial class BattleManager : MonoBehaviour {
 		float tempdam = Mathf.Round(TempAtk);
 		
 		int damCal;
-		// The cast applies before "* 5", so 32 gives 160 damage. Monster defence plays no part in
-		// this hit.
-		damCal = (int)(tempdam + 0.5f) * 5;
+		// The cast applies before "* 6", one for each of the volcano's six hits, so 32 gives 192
+		// damage. Monster defence plays no part in this hit.
+		damCal = (int)(tempdam + 0.5f) * 6;
 		
 		if(damCal <= 0)
 		{

@@ -266,20 +266,18 @@ public partial class BattleManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// The "x1" speed is actually 1.1 times normal. Audio pitch stays at 1, so the sound is not
-    /// sped up to match.
+    /// The "x1" speed is the normal one. Audio pitch follows the speed.
     /// </summary>
     public void SpeedX1()
     {
-        Time.timeScale = 1.1f;
+        Time.timeScale = 1f;
         SoundManager.instance.myAudio.pitch = 1f;
     }
     public void SpeedX2()
     {
-        // The "x2" speed is 1.4 times normal. Pitch is raised to 1.3, not 1.4, so audio runs
-        // slightly behind the game speed.
+        // The "x2" speed is 1.4 times normal, and so is the pitch.
         Time.timeScale = 1.4f;
-        SoundManager.instance.myAudio.pitch = 1.3f;
+        SoundManager.instance.myAudio.pitch = 1.4f;
     }
     /// <summary>
     /// Called by Invoke after a finishing attack's animation to hand the turn to the enemy. It does
@@ -543,9 +541,6 @@ public partial class BattleManager : MonoBehaviour
             GameManager.instance.heroHpLabel.text = GameManager.instance.heroHp + "/" + GameManager.instance.FullHp;
             GameManager.instance.heroExpLabel.text = GameManager.instance.heroExp + "/" + GameManager.instance.FullExp;
             GameManager.instance.statPointLabel.text = "" + GameManager.instance.statPoint;
-            // This overwrites the "exp/full" text set two lines above, so the main EXP label shows
-            // only the current EXP after a level-up.
-            GameManager.instance.heroExpLabel.text = "" + GameManager.instance.heroExp;
             GameManager.instance.heroExpBar.fillAmount = 1f * GameManager.instance.heroExp / GameManager.instance.FullExp;
             GameManager.instance.heroHpBar.fillAmount = 1f * GameManager.instance.heroHp / GameManager.instance.FullHp;
         }
@@ -759,9 +754,8 @@ public partial class BattleManager : MonoBehaviour
 
         battleOverNum = 1;
 
-        // After the last boss, the event dialog opens and the boss BGM starts. The later clip
-        // switch to nonBattleBg in this same method replaces it, so the boss track only lasts for
-        // these few lines.
+        // After the last boss, the event dialog opens and the boss BGM starts; after any other
+        // battle the normal track comes back below.
         if (EventFloorManager.instance.LastBossNum == 1)
         {
             EventFloorManager.instance.eventDiaBlock.SetActive(true);
@@ -802,8 +796,11 @@ public partial class BattleManager : MonoBehaviour
         GameManager.instance.totalAtk = GameManager.instance.heroAtk + GameManager.instance.weaponATK + GameManager.instance.armorATK + GameManager.instance.ringATK;
         GameManager.instance.totalDef = GameManager.instance.heroDfn + GameManager.instance.weaponDEF + GameManager.instance.armorDEF + GameManager.instance.ringDEF;
 
-        SoundManager.instance.normalBg.GetComponent<AudioSource>().clip = SoundManager.instance.nonBattleBg;
-        SoundManager.instance.normalBg.GetComponent<AudioSource>().Play();
+        if (EventFloorManager.instance.LastBossNum != 1)
+        {
+            SoundManager.instance.normalBg.GetComponent<AudioSource>().clip = SoundManager.instance.nonBattleBg;
+            SoundManager.instance.normalBg.GetComponent<AudioSource>().Play();
+        }
 
         GameManager.instance.NormalUI[0].SetActive(true);
         GameManager.instance.NormalUI[1].SetActive(true);

@@ -959,11 +959,13 @@ public class ChamHand : MonoBehaviour {
 		//뭐낼지 유지 시간
 		BattleManager.instance.RSPOn = 1;
 		// The choice timer restarts at 10 s and is switched on. The other timers are switched off
-		// with their delays reset to 5 s, so a later turn starts from full time.
+		// with their delays reset to 5 s, and the fail timer to 30 s, so a later turn starts from
+		// full time.
 		BattleManager.instance.RSPTime_Delay = 10f;
 
 		BattleManager.instance.CCCOn = 0;
 		BattleManager.instance.CCCTime_Delay = 5f;
+		BattleManager.instance.CCCTimeFail_Delay = 30f;
 
 
 		// Clearing FNSOn here closes the final-skill window that a skill hit opened with FNSOn set
@@ -1177,24 +1179,29 @@ public class ChamHand : MonoBehaviour {
 		if (GameManager.instance.heroHp <= 0) {
 			// Gameover is delayed 0.2 s and does not stop the rest of WaitForS, so the labels and
 			// bars below still refresh on the losing turn.
-			Invoke ("Gameover", 0.2f);
+			BattleManager.instance.Invoke ("Gameover", 0.2f);
 		}
 		if (BattleManager.instance.EnemyHp <= 0) {
 
-			// The Dead trigger is indexed by MonsterManager.instance.MonsterListNum, not by
-			// EnemyNum, so that list index must match the entry in EnemyNumB for the enemy now on
-			// screen.
-			BattleManager.instance.EnemyNumB[MonsterManager.instance.MonsterListNum].GetComponent<Animator>().SetTrigger("Dead");
+			BattleManager.instance.EnemyNumB[BattleManager.instance.EnemyListNum].GetComponent<Animator>().SetTrigger("Dead");
 
 			// ResultGame is delayed 0.2 s, which gives the Dead animation a head start. Both
 			// checks run, so if the hero and the enemy are at zero together, Gameover and
 			// ResultGame are both scheduled.
-			Invoke ("ResultGame", 0.2f);
+			BattleManager.instance.Invoke ("ResultGame", 0.2f);
 		}
 
 		// The hero dialog, skill choice and attack type return to their defaults, so the next hit
 		// starts with AttackType 0 and heroDialogNum 0.
-		BattleManager.instance.heroDialog.text = "뭘 내야할까?";
+		if (MainScene.instance.mLanguage == 0) {
+			BattleManager.instance.heroDialog.text = "뭘 내야할까?";
+		} else if (MainScene.instance.mLanguage == 1) {
+			BattleManager.instance.heroDialog.text = "What should I show?";
+		} else if (MainScene.instance.mLanguage == 2) {
+			BattleManager.instance.heroDialog.text = "どれを出そうか？";
+		} else if (MainScene.instance.mLanguage == 3) {
+			BattleManager.instance.heroDialog.text = "该要出什么？";
+		}
 		BattleManager.instance.heroDialogNum = 0;
 		BattleManager.instance.SkillWindow.SetActive(false);
 

@@ -1919,12 +1919,15 @@ public class GameManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Needs at least 40 coins. This method clears the reset flag and does not take any coins.
+    /// Costs 20 coins, the price the game-over screen shows: clears the reset flag and saves the
+    /// coins left.
     /// </summary>
     public void DependSavefile()
     {
-        if (GtempCoin >= 40)
+        if (GtempCoin >= 20)
         {
+            GtempCoin -= 20;
+            PlayerPrefs.SetInt("tempCoin", GtempCoin);
             MainScene.instance.battleSaveReset = 0;
             PlayerPrefs.SetInt("battleSaveReset", MainScene.instance.battleSaveReset);
         }

@@ -66,9 +66,10 @@ public class LockManager : MonoBehaviour {
 					GameManager.instance.inGameLockLife[lockSaveNum] = 1;
 					PlayerPrefs.SetInt("inGameLockLife[" + lockSaveNum + "]", 1);
 
-					// Marks event 5 as done, kept in memory and in PlayerPrefs.
+					// Marks event 5 as done, kept in memory and in PlayerPrefsElite, where MainScene
+					// reads and clears it.
 					EventFloorManager.instance.eventLifeNum[5] = 1;
-					PlayerPrefs.SetInt("MainEventLifeNum[5]", 1);
+					PlayerPrefsElite.SetInt("MainEventLifeNum[5]", 1);
 					GameManager.instance.StatReset();
 				}
 			}

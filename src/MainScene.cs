@@ -245,13 +245,13 @@ public class MainScene : MonoBehaviour {
 		}
 		
 		// Shows the language picker once, on the first run only, and stores the flag before
-		// showing it.
+		// showing it. The stored language applies on every start.
 		if (firstTransObj == 0) {
 			firstTransObj = 1;
 			PlayerPrefs.SetInt("firstTransObj", firstTransObj);
 			translateObj.SetActive(true);
-			ShowTranslate();
 		}
+		ShowTranslate();
 	}
 	
 	public void TestTans () {

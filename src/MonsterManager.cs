@@ -59,9 +59,8 @@ public class MonsterManager : MonoBehaviour {
     {
         if (col.gameObject.tag == "Hero")
         {
-            // The fight starts only when the hero's attack beats the defence already held by
-            // BattleManager, not this monster's own MonsterDfn.
-            if (GameManager.instance.totalAtk > BattleManager.instance.EnemyDfn)
+            // The fight starts only when the hero's attack beats this monster's defence.
+            if (GameManager.instance.totalAtk > MonsterDfn)
             {
 				
 				InPutMonster();

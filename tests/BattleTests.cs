@@ -19,16 +19,120 @@ public class BattleTests
     public void FinishingInputsInAnOpenWindowFireTheAttackWhoseHitsLowerTheMonstersHp()
     {
         using var play = new Play();
-        play.NewGame();
-        // The tutorial's scripted rounds lead to a draw with the finishing skill's window open.
-        play.Do("touch Monster0 Hero", "wait 2", "click BattleManager SissorChoice", "wait 2",
-            "click BattleManager ChamRight", "touch ChamHand BHero", "wait 3", "click BattleManager PaperChoice", "wait 6",
-            "click BattleManager AtkTypeNum3", "click BattleManager SissorChoice", "wait 2");
+        play.FinishingWindow();
         Assert.True(Play.Shown("BattleManager.finalSkill"));
         string fired = play.Do("click BattleManager FinalSkillSum1", "click BattleManager FinalSkillSum2",
             "click BattleManager FinalSkillSum3", "wait 1.2");
         Assert.Contains("trigger BattleManager: FinalAttack_01", fired);
         Assert.Contains("BattleManager.enemyDamNum1 = 8", fired);
         Assert.Contains("BattleManager.bMHpLabel = 4 / 20", fired);
+    }
+
+    [Fact]
+    public void VolcanoReflectedByTheMonsterHitsTheHeroSixTimesOver()
+    {
+        using var play = new Play();
+        play.FinishingWindow();
+        Play.Battler.finalSkillTypeNum = 1;
+        Play.Battler.MonsterReflect = 1;
+        string fired = play.Do("click BattleManager FinalSkillSum1", "click BattleManager FinalSkillSum2",
+            "click BattleManager FinalSkillSum3", "wait 10.2");
+        Assert.Contains("trigger BattleManager: FinalAttack_02", fired);
+        Assert.Contains("BattleManager.heroDamNum2 = 60", fired);
+    }
+
+    [Fact]
+    public void VictoryGivesRewardsAndALevelUpThenTheMapComesBack()
+    {
+        using var play = new Play();
+        play.FinishingWindow();
+        string won = play.Do("click BattleManager FinalSkillSum1", "click BattleManager FinalSkillSum2",
+            "click BattleManager FinalSkillSum3", "wait 8");
+        Assert.Contains("sound SoundManager.myAudio: victorySnd", won);
+        Assert.Contains("BattleManager.rLv = 2", won);
+        Assert.Contains("BattleManager.rGold = 5", won);
+        Assert.Contains("GameManager.statPointLabel = 5", won);
+        Assert.Equal("0/80", Play.Label("GameManager.heroExpLabel"));
+        string map = play.Do("click BattleManager BattleOver");
+        Assert.Contains("sound SoundManager.normalBg: nonBattleBg", map);
+        Assert.Contains("shown GameManager.NormalUI[0..1]", map);
+        Assert.False(Play.Shown("Monster0"));
+    }
+
+    [Fact]
+    public void BossBattleAlwaysStartsAndItsEndPlaysTheBossMusic()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Do("click BattleManager TutoCancel");
+        Play.Script<MonsterManager>("Monster0").MonsterDfn = 50;
+        EventFloorManager.instance.LastBossNum = 1;
+        Assert.Contains("shown BattleManager.Rsp", play.Do("click Monster0 BossBattleSet", "wait 1.5"));
+        string over = play.Do("click BattleManager BattleOver");
+        Assert.Contains("shown EventFloorManager.eventDialog", over);
+        Assert.Contains("sound SoundManager.normalBg: BossBgm", over);
+        Assert.DoesNotContain("nonBattleBg", over);
+    }
+
+    [Fact]
+    public void BattleSpeedSetsTimeAndPitchTogether()
+    {
+        using var play = new Play();
+        play.Battle();
+        var audio = Play.Script<AudioSource>("SoundManager.myAudio");
+        play.Do("click BattleManager SpeedX2");
+        Assert.Equal((1.4f, 1.4f), (Time.timeScale, audio.pitch));
+        play.Do("click BattleManager SpeedX1");
+        Assert.Equal((1f, 1f), (Time.timeScale, audio.pitch));
+    }
+
+    [Fact]
+    public void DefeatCountsDownAndTwentyCoinsSaveTheSaveFile()
+    {
+        using var play = new Play();
+        PlayerPrefs.SetInt("tempCoin", 30);
+        play.NewGame();
+        play.Dodge();
+        GameManager.instance.heroHp = 0;
+        string lost = play.Do("touch ChamHand Miss", "wait 1");
+        Assert.Contains("shown BattleManager.gameOver", lost);
+        Assert.Contains("BattleManager.goLabel4 = -20", lost);
+        Assert.Equal(1, PlayerPrefs.GetInt("battleSaveReset"));
+        play.Do("click GameManager DependSavefile");
+        Assert.Equal((0, 10), (PlayerPrefs.GetInt("battleSaveReset"), PlayerPrefs.GetInt("tempCoin")));
+        string end = play.Do("wait 12");
+        Assert.Contains("BattleManager.countNum = 0", end);
+        Assert.Contains("shown BattleManager.gameOverBlack", end);
+    }
+}
+
+public class ChamTests
+{
+    [Fact]
+    public void MissAfterTheMonstersLastHpBringsVictoryOverTheMonsterFought()
+    {
+        using var play = new Play();
+        play.NewGame(floor: 1);
+        play.Do("click MainScene SetEnglish");
+        play.Dodge("Monster3");
+        Play.Battler.EnemyHp = 0;
+        string shown = play.Do("touch ChamHand Miss", "wait 1");
+        Assert.Contains("shown MissLabel", shown);
+        Assert.Contains("trigger BattleManager.EnemyNumB[3]: Dead", shown);
+        Assert.Contains("shown BattleManager.resultObject", shown);
+        Assert.Equal("What should I show?", Play.Label("BattleManager.heroDialog"));
+    }
+
+    [Fact]
+    public void MissLeavesTheNextTurnItsWholeTime()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Dodge();
+        play.Do("click BattleManager TutoCancel");
+        // The dodge screen has been open for 27 of the fail timer's 30 seconds.
+        Play.Battler.CCCTimeFail_Delay = 3f;
+        play.Do("touch ChamHand Miss", "wait 5");
+        Assert.InRange(Play.Battler.RSPTime_Delay, 5f, 5.5f);
     }
 }

@@ -45,3 +45,33 @@ public class MapTests
         Assert.InRange(PlayerPrefs.GetInt("leaderTime"), 1049, 1052);
     }
 }
+
+public class DoorTests
+{
+    [Fact]
+    public void MonsterWhoseDefenceTheHeroCantBeatIsNotFought()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Do("click BattleManager TutoCancel");
+        Play.Script<MonsterManager>("Monster0").MonsterDfn = 10;
+        Assert.Equal("", play.Do("touch Monster0 Hero", "wait 1.5"));
+        Assert.True(Play.Shown("Monster0"));
+    }
+
+    [Fact]
+    public void EventDoorKeepsItsEventDoneUntilANewGame()
+    {
+        using var play = new Play();
+        play.NewGame();
+        PlayerPrefs.SetInt("MainEventKey", 1);
+        PlayerPrefs.SetInt("stageFloor", 6);
+        string opened = play.Do("load Gate", "touch Door3 Hero");
+        Assert.Contains("hidden LockLifeManager.locks[4]", opened);
+        Assert.Contains("shown EventFloorManager.eventDialog2", opened);
+        play.Do("load MainTitle");
+        Assert.Equal(1, MainScene.instance.MainEventLifeNum[5]);
+        play.Do("click MainScene GameModeNormal");
+        Assert.Equal(0, PlayerPrefsElite.GetInt("MainEventLifeNum[5]"));
+    }
+}

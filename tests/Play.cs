@@ -30,15 +30,32 @@ sealed class Play : IDisposable
         return output.ToString();
     }
 
-    /// <summary>A new normal game from the title, on the map of floor 0, with the tutorial on.</summary>
-    public string NewGame() => Do("load MainTitle", "click MainScene GameModeNormal", "load Gate");
+    /// <summary>A new normal game from the title, on the map of that floor, with the tutorial on.</summary>
+    public string NewGame(int floor = 0)
+    {
+        string shown = Do("load MainTitle", "click MainScene GameModeNormal");
+        PlayerPrefs.SetInt("stageFloor", floor);
+        return shown + Do("load Gate");
+    }
+
+    /// <summary>The tutorial battle with that monster, up to its scripted loss: the dodge screen is open.</summary>
+    public string Dodge(string monster = "Monster0") =>
+        Do("touch " + monster + " Hero", "wait 2", "click BattleManager SissorChoice", "wait 2");
+
+    /// <summary>The tutorial battle's rounds on a new game, up to the draw that opens the finishing skill's window.</summary>
+    public string FinishingWindow() => NewGame() + Dodge() + Do("click BattleManager ChamRight", "touch ChamHand BHero", "wait 3",
+        "click BattleManager PaperChoice", "wait 6", "click BattleManager AtkTypeNum3", "click BattleManager SissorChoice", "wait 2");
 
     /// <summary>A new game without the tutorial, in a battle with Monster0 whose first round is open.</summary>
     public string Battle() => NewGame() + Do("click BattleManager TutoCancel", "touch Monster0 Hero", "wait 1.5");
 
-    public static T Script<T>(string name) where T : MonoBehaviour => EngineLoop.Find(name).GetComponent<T>();
+    public static T Script<T>(string name) where T : Component => EngineLoop.Find(name).GetComponent<T>();
 
     public static bool Shown(string name) => EngineLoop.Find(name).activeSelf;
+
+    public static string Label(string name) => Script<UILabel>(name).text;
+
+    public static BattleManager Battler => BattleManager.instance;
 
     public void Dispose() => File.Delete(prefs);
 }

@@ -8,5 +8,7 @@ public static class PlayerPrefsElite
 
     public static int GetInt(string key) => PlayerPrefs.GetInt(Store + key);
 
+    public static void SetInt(string key, int value) => PlayerPrefs.SetInt(Store + key, value);
+
     public static void DeleteKey(string key) => PlayerPrefs.DeleteKey(Store + key);
 }
