@@ -21,8 +21,7 @@ public class BattleTests
         using var play = new Play();
         play.FinishingWindow();
         Assert.True(Play.Shown("BattleManager.finalSkill"));
-        string fired = play.Do("click BattleManager FinalSkillSum1", "click BattleManager FinalSkillSum2",
-            "click BattleManager FinalSkillSum3", "wait 1.2");
+        string fired = play.Finish("1.2");
         Assert.Contains("trigger BattleManager: FinalAttack_01", fired);
         Assert.Contains("BattleManager.enemyDamNum1 = 8", fired);
         Assert.Contains("BattleManager.bMHpLabel = 4 / 20", fired);
@@ -35,8 +34,7 @@ public class BattleTests
         play.FinishingWindow();
         Play.Battler.finalSkillTypeNum = 1;
         Play.Battler.MonsterReflect = 1;
-        string fired = play.Do("click BattleManager FinalSkillSum1", "click BattleManager FinalSkillSum2",
-            "click BattleManager FinalSkillSum3", "wait 10.2");
+        string fired = play.Finish("10.2");
         Assert.Contains("trigger BattleManager: FinalAttack_02", fired);
         Assert.Contains("BattleManager.heroDamNum2 = 60", fired);
     }
@@ -46,8 +44,7 @@ public class BattleTests
     {
         using var play = new Play();
         play.FinishingWindow();
-        string won = play.Do("click BattleManager FinalSkillSum1", "click BattleManager FinalSkillSum2",
-            "click BattleManager FinalSkillSum3", "wait 8");
+        string won = play.Finish("8");
         Assert.Contains("sound SoundManager.myAudio: victorySnd", won);
         Assert.Contains("BattleManager.rLv = 2", won);
         Assert.Contains("BattleManager.rGold = 5", won);
@@ -134,5 +131,91 @@ public class ChamTests
         Play.Battler.CCCTimeFail_Delay = 3f;
         play.Do("touch ChamHand Miss", "wait 5");
         Assert.InRange(Play.Battler.RSPTime_Delay, 5f, 5.5f);
+    }
+}
+
+public class RoundTests
+{
+    [Fact]
+    public void DrawWithTheSkillTypeCastsTheChosenSkill()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Dodge();
+        play.Do("click BattleManager ChamRight", "touch ChamHand BHero", "wait 3");
+        string drawn = play.Do("click BattleManager AtkTypeNum2", "click BattleManager HeroSkillNum2", "click BattleManager PaperChoice", "wait 1.5");
+        Assert.Contains("trigger BattleManager.BattleR: PaperDraw", drawn);
+        Assert.Contains("trigger BattleManager: Defend", drawn);
+        Assert.Contains("shown BattleManager.SkillIcon[0]", drawn);
+        Assert.Contains("BattleManager.bHeroDfnLabel = 6", drawn);
+    }
+
+    [Fact]
+    public void WonHandOpensTheStrikeWhoseTimeoutPicksADirectionAndWhoseHandHits()
+    {
+        // With this seed the monster's line is 2 and scissors win.
+        using var play = new Play(seed: 2);
+        play.Battle();
+        string opened = play.Do("click BattleManager SissorChoice", "wait 1.6");
+        Assert.Contains("trigger BattleManager.BattleR: SissorWin", opened);
+        Assert.Contains("shown ChamHand", opened);
+        Assert.Contains("hidden BattleManager.ChamChoiceBtn", play.Do("wait 5.1"));
+        string hit = play.Do("touch ChamHand BEnemy", "wait 0.1");
+        Assert.Contains("trigger BattleManager: Rock", hit);
+        Assert.Contains("BattleManager.bMHpLabel = 12 / 20", hit);
+    }
+
+    [Fact]
+    public void EnemysTurnHitsTheHeroAndTheNextRoundOpens()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Dodge();
+        string hit = play.Do("click BattleManager ChamLeft", "touch ChamHand BHero");
+        Assert.Contains("shown BattleManager.HeroBackChamFirst[1]", hit);
+        Assert.Contains("trigger BattleManager.EnemyNumB[0]: Attack", hit);
+        Assert.Contains("BattleManager.bHeroHpLabel = 48 / 50", hit);
+        Assert.Contains("shown BattleManager.Rsp", play.Do("wait 1.3"));
+    }
+}
+
+public class FinishingSkillTests
+{
+    [Fact]
+    public void HealBookHealsTheHeroFully()
+    {
+        using var play = new Play();
+        play.FinishingWindow();
+        Play.Battler.finalSkillTypeNum = 2;
+        string healed = play.Finish("3.2");
+        Assert.Contains("trigger BattleManager: FinalAttack_03", healed);
+        Assert.Contains("BattleManager.heroFinalHealNum = 4", healed);
+        Assert.Contains("BattleManager.bHeroHpLabel = 50 / 50", healed);
+    }
+
+    [Fact]
+    public void WindowTimesOutIntoAMissAndCostsTheGauge()
+    {
+        using var play = new Play();
+        play.FinishingWindow();
+        play.Do("click BattleManager TutoCancel");
+        string missed = play.Do("click BattleManager FinalSkillSum1", "wait 5.2");
+        Assert.Contains("shown MissLabel", missed);
+        Assert.Contains("hidden BattleManager.finalSkill", missed);
+        Assert.Equal(4f, Play.Battler.f_skillGage);
+    }
+
+    [Fact]
+    public void TutorialBattleIsScripted()
+    {
+        using var play = new Play();
+        string played = play.FinishingWindow();
+        Assert.Contains("trigger BattleManager.BattleR: SissorLose", played);
+        Assert.Contains("shown BattleManager.tutoObj[11]", played);
+        Assert.Contains("trigger BattleManager.BattleR: PaperDraw", played);
+        Assert.Contains("shown BattleManager.tutoLabel[10]", played);
+        Assert.Contains("trigger BattleManager.BattleR: SissorDraw", played);
+        Assert.Contains("shown BattleManager.tutoLabel[12]", played);
+        Assert.Contains("shown BattleManager.runeRand[0]", played);
     }
 }

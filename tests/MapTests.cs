@@ -75,3 +75,145 @@ public class DoorTests
         Assert.Equal(0, PlayerPrefsElite.GetInt("MainEventLifeNum[5]"));
     }
 }
+
+public class HudTests
+{
+    [Fact]
+    public void BeatenMonstersStayHiddenOnTheLoadedMap()
+    {
+        using var play = new Play();
+        play.Save(("stageFloor", 1));
+        PlayerPrefsElite.SetInt("monlife[2]", 1);
+        play.Do("load Gate", "wait 0.1");
+        Assert.False(Play.Shown("Monster1"));
+        Assert.True(Play.Shown("Monster0"));
+    }
+
+    [Fact]
+    public void WalkButtonsSetTheStep()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Do("click GameManager StepUp");
+        Assert.Equal(1, GameManager.instance.herowalkNum);
+        play.Do("click GameManager StepLeft");
+        Assert.Equal(4, GameManager.instance.herowalkNum);
+        play.Do("click GameManager NoStep");
+        Assert.Equal(0, GameManager.instance.herowalkNum);
+    }
+
+    [Fact]
+    public void DoorOpensOnlyWithItsKey()
+    {
+        using var play = new Play();
+        play.Save(("MainNormalKey", 1));
+        Assert.Contains("sound SoundManager.myAudio: battleSnd", play.Do("load Gate", "touch Door1 Hero"));
+        Assert.True(Play.Shown("Door1"));
+        string opened = play.Do("touch Door0 Hero");
+        Assert.Contains("hidden Door0", opened);
+        Assert.Contains("GameManager.heroNormalKeyLabel = 0", opened);
+        Assert.Equal(1, PlayerPrefs.GetInt("inGameLockLife[0]"));
+    }
+
+    [Fact]
+    public void SnapTileRoundsTheHeroOntoTheGrid()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Do("touch MapBackTest Hero");
+        var position = GameManager.instance.Hero.transform.position;
+        Assert.Equal((2f, 4f), (position.x, position.y));
+    }
+
+    [Fact]
+    public void MutedMusicSettingMutesTheMissSound()
+    {
+        using var play = new Play();
+        play.NewGame();
+        PlayerPrefs.SetInt("musicSet", 1);
+        play.Do("load Gate");
+        play.Dodge();
+        play.Do("touch ChamHand Miss", "wait 0.1");
+        Assert.True(Play.Script<AudioSource>("MissLabel").mute);
+    }
+
+    [Fact]
+    public void StatPointRaisesAttack()
+    {
+        using var play = new Play();
+        play.Save(("MainStatPoint", 1), ("MainHeroAtk", 10));
+        play.Do("load Gate");
+        string raised = play.Do("click GameManager AtkUpgrade");
+        Assert.Contains("GameManager.heroStatAtk = 11", raised);
+        Assert.Contains("shown GameManager.statUp[2]", raised);
+        Assert.Equal((11, 0), (PlayerPrefs.GetInt("heroAtk"), PlayerPrefs.GetInt("statPoint")));
+    }
+
+    [Fact]
+    public void SkillInfoShowsAndTheChosenBookIsTheBattlesFinishingSkill()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Do("click MainScene SetEnglish", "click BattleManager TutoCancel");
+        Assert.Contains("GameManager.skillInformation = Lv 10 Power 130% Atk rage 1", play.Do("click GameManager SkillInformation03"));
+        play.Do("click GameManager FinalVolChoiced");
+        Assert.Equal(1, PlayerPrefs.GetInt("MainFinalBookNum"));
+        Assert.Contains("shown BattleManager.volcanoObj[0]", play.Do("touch Monster0 Hero", "wait 1.5"));
+    }
+
+    [Fact]
+    public void AvatarIsBoughtWithCoinsAndEquipped()
+    {
+        using var play = new Play();
+        PlayerPrefs.SetInt("tempCoin", 150);
+        play.NewGame();
+        Assert.Contains("GameManager.rareMoney = 150", play.Do("click GameManager DominateOpen"));
+        Assert.Contains("shown GameManager.gcoinNotice", play.Do("click GameManager BlackTempNotice"));
+        Assert.Equal((50, 1), (PlayerPrefs.GetInt("tempCoin"), PlayerPrefs.GetInt("mBlacksuitNum")));
+        // Too few coins left for the second avatar: only the notice, one more layer for the back key.
+        play.Do("click GameManager DarkTempNotice");
+        Assert.Equal((50, 0, 1), (PlayerPrefs.GetInt("tempCoin"), PlayerPrefs.GetInt("mDarkKnightNum"), BackBtn.instance.btnBack));
+        string equipped = play.Do("click GameManager BlackSuitEquip");
+        Assert.Contains("GameManager.heroAtkLabel = 13", equipped);
+        Assert.Contains("shown GameManager.HeroAvataAni2[0..19]", equipped);
+    }
+
+    [Fact]
+    public void ControlLayoutChoiceShowsOnTheNextMap()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Do("click GameManager ControllLeftBtn");
+        Assert.Contains("shown GameManager.gameControll[0]", play.Do("load Gate"));
+    }
+
+    [Fact]
+    public void BackKeyPausesAndResumes()
+    {
+        using var play = new Play();
+        play.NewGame();
+        Assert.Contains("shown GameManager.backBtnObj[10]", play.Do("key Escape"));
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Contains("hidden GameManager.backBtnObj[10]", play.Do("key Escape"));
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void ReviewAndHomepageLinksOpen()
+    {
+        using var play = new Play();
+        play.NewGame();
+        Assert.StartsWith("open https://play.google.com/store/apps/details?id=", play.Do("click GameManager GoogleReviewLink"));
+        Assert.StartsWith("open https://www.", play.Do("click GameManager MyHomepageLink"));
+    }
+
+    [Fact]
+    public void TutorialEndsForGood()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Do("click BattleManager TutoEnd");
+        Assert.Equal(0, PlayerPrefs.GetInt("MaintutoNum"));
+        Assert.DoesNotContain("tuto", play.Do("load Gate", "touch Monster0 Hero", "wait 1.5"));
+    }
+}

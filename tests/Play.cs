@@ -14,12 +14,12 @@ sealed class Play : IDisposable
     readonly Screen screen = new Screen();
     readonly string prefs = Path.GetTempFileName();
 
-    public Play()
+    public Play(int seed = 7)
     {
         PlayerPrefs.FilePath = prefs;
         Time.timeScale = 1f;
         EngineLoop.QuitRequested = false;
-        UnityEngine.Random.InitState(7);
+        UnityEngine.Random.InitState(seed);
     }
 
     /// <summary>Carries out the commands in turn and returns what the start printed.</summary>
@@ -45,6 +45,18 @@ sealed class Play : IDisposable
     /// <summary>The tutorial battle's rounds on a new game, up to the draw that opens the finishing skill's window.</summary>
     public string FinishingWindow() => NewGame() + Dodge() + Do("click BattleManager ChamRight", "touch ChamHand BHero", "wait 3",
         "click BattleManager PaperChoice", "wait 6", "click BattleManager AtkTypeNum3", "click BattleManager SissorChoice", "wait 2");
+
+    /// <summary>The finishing skill's three inputs, then that many seconds of play.</summary>
+    public string Finish(string seconds) => Do("click BattleManager FinalSkillSum1", "click BattleManager FinalSkillSum2",
+        "click BattleManager FinalSkillSum3", "wait " + seconds);
+
+    /// <summary>A saved game, as the title's preview and the map's load read it, on floor 0.</summary>
+    public void Save(params (string key, int value)[] values)
+    {
+        NewGame();
+        PlayerPrefs.SetInt("saveFile", 1);
+        foreach (var (key, value) in values) PlayerPrefs.SetInt(key, value);
+    }
 
     /// <summary>A new game without the tutorial, in a battle with Monster0 whose first round is open.</summary>
     public string Battle() => NewGame() + Do("click BattleManager TutoCancel", "touch Monster0 Hero", "wait 1.5");
