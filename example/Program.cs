@@ -81,9 +81,11 @@ namespace Example
         public void Take()
         {
             shown = EngineLoop.Objects.ToDictionary(o => o, o => o.activeSelf);
-            labels = EngineLoop.Objects.Select(o => o.GetComponent<UILabel>()).Where(l => l != null).ToDictionary(l => l, l => l.text);
+            labels = Labels().ToDictionary(l => l, l => l.text);
             EngineLoop.TakeReports();
         }
+
+        static IEnumerable<UILabel> Labels() => EngineLoop.Objects.Select(o => o.GetComponent<UILabel>()).Where(l => l != null);
 
         // Folds lines that differ only in consecutive array indexes: "shown X[0]", "shown X[1]" make "shown X[0..1]".
         static IEnumerable<string> Runs(List<string> lines)
@@ -111,7 +113,7 @@ namespace Example
             var changed = EngineLoop.Objects.Where(o => shown.TryGetValue(o, out var was) ? was != o.activeSelf : !o.activeSelf)
                 .Select(o => (o.activeSelf ? "shown " : "hidden ") + o.name).ToList();
             foreach (var line in Runs(changed)) output.WriteLine(line);
-            foreach (var label in EngineLoop.Objects.Select(o => o.GetComponent<UILabel>()).Where(l => l != null))
+            foreach (var label in Labels())
                 if (!labels.TryGetValue(label, out var was) || was != label.text)
                     output.WriteLine(label.name + " = " + label.text.Replace("\n", "\\n"));
             Take();

@@ -75,7 +75,8 @@ namespace UnityEngine
             foreach (var t in timers.Where(t => t.due <= now).OrderBy(t => t.due).ThenBy(t => t.order).ToList())
             {
                 timers.Remove(t);
-                if (t.target != null) CallNamed(t.target, t.method, "Trying to Invoke method: {0}.{1} couldn't be called.");
+                if (t.target != null && !t.target.destroyed && !Call(t.target, t.method))
+                    LogError($"Trying to Invoke method: {t.target.GetType().Name}.{t.method} couldn't be called.");
                 else if (t.animated != null && t.animated.activeSelf) SendAnimationEvent(t.animated, t.method);
             }
             foreach (var c in coroutines.Where(c => c.resumeAt <= now).ToList())
@@ -95,7 +96,7 @@ namespace UnityEngine
         /// <summary>Gives the object's scripts OnTriggerEnter2D from a collider on an object with that tag.</summary>
         public static bool Touch(GameObject target, string tag)
         {
-            if (target == null || !target.activeSelf) return false;
+            if (!target.activeSelf) return false;
             var other = new GameObject(tag) { tag = tag };
             var collider = other.AddComponent<Collider2D>();
             foreach (var b in target.components.OfType<MonoBehaviour>().ToList())
@@ -155,7 +156,7 @@ namespace UnityEngine
                 return;
             }
             // WaitForSeconds waits in scaled time; anything else resumes on the next frame.
-            c.resumeAt = (float)(now + (c.routine.Current is WaitForSeconds w ? w.seconds : 1e-6f));
+            c.resumeAt = now + (c.routine.Current is WaitForSeconds w ? w.seconds : 1e-6);
         }
 
         static IEnumerable<MonoBehaviour> Behaviours() =>
@@ -165,24 +166,15 @@ namespace UnityEngine
         {
             bool received = false;
             foreach (var b in animated.components.OfType<MonoBehaviour>().ToList())
-                received |= Find(b, method, Type.EmptyTypes) != null && Call(b, method);
+                received |= Call(b, method);
             if (!received) LogError($"AnimationEvent '{method}' on '{animated.name}' has no receiver.");
         }
-
-        static void CallNamed(MonoBehaviour target, string method, string missing)
-        {
-            if (target.destroyed) return;
-            if (Find(target, method, Type.EmptyTypes) == null) LogError(string.Format(missing, target.GetType().Name, method));
-            else Call(target, method);
-        }
-
-        static MethodInfo Find(Component c, string method, Type[] parameters) =>
-            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, parameters, null);
 
         // Calls a script's method by name if it has one; an exception in it is logged and the frame goes on.
         internal static bool Call(Component c, string method, params object[] args)
         {
-            var info = Find(c, method, args.Select(a => a.GetType()).ToArray());
+            var info = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+                null, args.Select(a => a.GetType()).ToArray(), null);
             if (info == null) return false;
             try
             {

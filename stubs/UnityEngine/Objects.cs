@@ -94,7 +94,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal float resumeAt;
+        internal double resumeAt;
     }
 
     public sealed class WaitForSeconds
