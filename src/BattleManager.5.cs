@@ -542,89 +542,7 @@ public partial class BattleManager : MonoBehaviour {
 				BattleR.SetActive(true);
 				if(HeroRSPNum == 0)
 				{
-					// For DialogBattleNum 0 to 5 the enemy roll splits 6/2/2 out of 10. The <=5
-					// bucket, with a 60% chance, is the enemy's likely hand for that dialog. Which
-					// bucket counts as a draw depends on the hero's hand.
-					if(DialogBattleNum == 0 || DialogBattleNum ==3)//1착 바위
-					{
-						if(EnemyRSPNum <= 5)
-						{
-							// StillPower is scheduled at 0.9 s, just before the draw result at 1.0
-							// s. A draw goes back to the draw-result routine instead of the
-							// look-that-way round.
-							Invoke("StillPower",0.9f);
-							BattleR.GetComponent<Animator>().SetTrigger("RockDraw");
-							Invoke("RockDrawResult",1.0f);
-						}else if(EnemyRSPNum == 6 || EnemyRSPNum ==7)
-						{
-							// A win sets ChamNum 0, so the hero strikes in ChamChamCham. A loss
-							// sets ChamNum 1, so the hero dodges. ChamNum must be set before the
-							// 1.5 s Invoke fires, because ChamChamCham reads it then.
-							BattleR.GetComponent<Animator>().SetTrigger("RockWin");
-							ChamNum = 0;
-							Invoke("ChamChamCham",1.5f);
-						}else if(EnemyRSPNum >= 8)
-						{
-							BattleR.GetComponent<Animator>().SetTrigger("RockLose");
-							ChamNum = 1;
-							Invoke("ChamChamCham",1.5f);
-						}
-					}else if(DialogBattleNum == 1 || DialogBattleNum ==4)//1착 보
-					{
-						if(EnemyRSPNum <= 5)
-						{
-							BattleR.GetComponent<Animator>().SetTrigger("RockWin");
-							ChamNum = 0;
-							Invoke("ChamChamCham",1.5f);
-						}else if(EnemyRSPNum == 6 || EnemyRSPNum ==7)
-						{
-							Invoke("StillPower",0.9f);
-							BattleR.GetComponent<Animator>().SetTrigger("RockDraw");
-							Invoke("RockDrawResult",1.0f);
-						}else if(EnemyRSPNum >= 8)
-						{
-							BattleR.GetComponent<Animator>().SetTrigger("RockLose");
-							ChamNum = 1;
-							Invoke("ChamChamCham",1.5f);
-						}
-					}else if(DialogBattleNum == 2 || DialogBattleNum ==5)//1착 가위
-					{
-						if(EnemyRSPNum <= 5)
-						{
-							BattleR.GetComponent<Animator>().SetTrigger("RockLose");
-							ChamNum = 1;
-							Invoke("ChamChamCham",1.5f);
-						}else if(EnemyRSPNum == 6 || EnemyRSPNum ==7)
-						{
-							Invoke("StillPower",0.9f);
-							BattleR.GetComponent<Animator>().SetTrigger("RockDraw");
-							Invoke("RockDrawResult",1.0f);
-						}else if(EnemyRSPNum >= 8)
-						{
-							BattleR.GetComponent<Animator>().SetTrigger("RockWin");
-							ChamNum = 0;
-							Invoke("ChamChamCham",1.5f);
-						}
-					}else if(DialogBattleNum == 6)//1착 아무거나
-					{
-						if(EnemyRSPNum <= 3)
-						{
-							Invoke("StillPower",0.9f);
-							BattleR.GetComponent<Animator>().SetTrigger("RockDraw");
-							Invoke("RockDrawResult",1.0f);
-						}else if(EnemyRSPNum == 4 || EnemyRSPNum == 5 || EnemyRSPNum ==6)
-						{
-							BattleR.GetComponent<Animator>().SetTrigger("RockWin");
-							ChamNum = 0;
-							Invoke("ChamChamCham",1.5f);
-						}else if(EnemyRSPNum >= 7)
-						{
-							BattleR.GetComponent<Animator>().SetTrigger("RockLose");
-							ChamNum = 1;
-							Invoke("ChamChamCham",1.5f);
-						}
-					}
-					
+					RockOutcome();
 				}else if(HeroRSPNum ==1)
 				{
 					if(DialogBattleNum == 0 || DialogBattleNum ==3)//1착 바위
@@ -783,6 +701,93 @@ public partial class BattleManager : MonoBehaviour {
 			// 10 s, so a delay of 5 gives a fill of 0.5.
 			RSPTime_Delay -= Time.deltaTime;
 			RSPTimeBar.fillAmount = RSPTime_Delay*1/10;
+		}
+	}
+
+	// The rock outcomes for each DialogBattleNum, after the roll: CheckRSPTime's timeout and RockChoice.
+	void RockOutcome()
+	{
+		// For DialogBattleNum 0 to 5 the enemy roll splits 6/2/2 out of 10. The <=5
+		// bucket, with a 60% chance, is the enemy's likely hand for that dialog. Which
+		// bucket counts as a draw depends on the hero's hand.
+		if(DialogBattleNum == 0 || DialogBattleNum ==3)//1착 바위
+		{
+			if(EnemyRSPNum <= 5)
+			{
+				// StillPower is scheduled at 0.9 s, just before the draw result at 1.0
+				// s. A draw goes back to the draw-result routine instead of the
+				// look-that-way round.
+				Invoke("StillPower",0.9f);
+				BattleR.GetComponent<Animator>().SetTrigger("RockDraw");
+				Invoke("RockDrawResult",1.0f);
+			}else if(EnemyRSPNum == 6 || EnemyRSPNum ==7)
+			{
+				// A win sets ChamNum 0, so the hero strikes in ChamChamCham. A loss
+				// sets ChamNum 1, so the hero dodges. ChamNum must be set before the
+				// 1.5 s Invoke fires, because ChamChamCham reads it then.
+				BattleR.GetComponent<Animator>().SetTrigger("RockWin");
+				ChamNum = 0;
+				Invoke("ChamChamCham",1.5f);
+			}else if(EnemyRSPNum >= 8)
+			{
+				BattleR.GetComponent<Animator>().SetTrigger("RockLose");
+				ChamNum = 1;
+				Invoke("ChamChamCham",1.5f);
+			}
+		}else if(DialogBattleNum == 1 || DialogBattleNum ==4)//1착 보
+		{
+			if(EnemyRSPNum <= 5)
+			{
+				BattleR.GetComponent<Animator>().SetTrigger("RockWin");
+				ChamNum = 0;
+				Invoke("ChamChamCham",1.5f);
+			}else if(EnemyRSPNum == 6 || EnemyRSPNum ==7)
+			{
+				Invoke("StillPower",0.9f);
+				BattleR.GetComponent<Animator>().SetTrigger("RockDraw");
+				Invoke("RockDrawResult",1.0f);
+			}else if(EnemyRSPNum >= 8)
+			{
+				BattleR.GetComponent<Animator>().SetTrigger("RockLose");
+				ChamNum = 1;
+				Invoke("ChamChamCham",1.5f);
+			}
+		}else if(DialogBattleNum == 2 || DialogBattleNum ==5)//1착 가위
+		{
+			if(EnemyRSPNum <= 5)
+			{
+				BattleR.GetComponent<Animator>().SetTrigger("RockLose");
+				ChamNum = 1;
+				Invoke("ChamChamCham",1.5f);
+			}else if(EnemyRSPNum == 6 || EnemyRSPNum ==7)
+			{
+				Invoke("StillPower",0.9f);
+				BattleR.GetComponent<Animator>().SetTrigger("RockDraw");
+				Invoke("RockDrawResult",1.0f);
+			}else if(EnemyRSPNum >= 8)
+			{
+				BattleR.GetComponent<Animator>().SetTrigger("RockWin");
+				ChamNum = 0;
+				Invoke("ChamChamCham",1.5f);
+			}
+		}else if(DialogBattleNum == 6)//1착 아무거나
+		{
+			if(EnemyRSPNum <= 3)
+			{
+				Invoke("StillPower",0.9f);
+				BattleR.GetComponent<Animator>().SetTrigger("RockDraw");
+				Invoke("RockDrawResult",1.0f);
+			}else if(EnemyRSPNum == 4 || EnemyRSPNum == 5 || EnemyRSPNum ==6)
+			{
+				BattleR.GetComponent<Animator>().SetTrigger("RockWin");
+				ChamNum = 0;
+				Invoke("ChamChamCham",1.5f);
+			}else if(EnemyRSPNum >= 7)
+			{
+				BattleR.GetComponent<Animator>().SetTrigger("RockLose");
+				ChamNum = 1;
+				Invoke("ChamChamCham",1.5f);
+			}
 		}
 	}
 	

@@ -427,6 +427,23 @@ public partial class BattleManager : MonoBehaviour {
             tutoChoiceNum = 2;
         }
     }
+
+    /// <summary>
+    /// Rock, HeroRSPNum 0, with the outcomes CheckRSPTime gives a timed-out rock. The tutorial
+    /// scripts only scissors and paper, so there rock only closes the panel.
+    /// </summary>
+    public void RockChoice() {
+        RSPOn = 0;
+        RSPTime_Delay = 10f;
+        Rsp.SetActive(false);
+        BattleR.SetActive(true);
+        HeroRSPNum = 0;
+
+        if (GameManager.instance.tutorialNum == 0) {
+            EnemyRSPNum = Random.Range(0, 10);
+            RockOutcome();
+        }
+    }
     // 몬스터가 공격할때
     public void EnemyAttack() {
         // 몬스터 공격 모션 ( EnemyNumB[EnemyListNum] 이것은 몬스터의 리스트에 따라 번호가 적용됨)

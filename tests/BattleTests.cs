@@ -166,6 +166,18 @@ public class RoundTests
     }
 
     [Fact]
+    public void RockDrawnStrikesTheMonster()
+    {
+        // With this seed the monster's line is 2 and rock draws.
+        using var play = new Play(seed: 3);
+        play.Battle();
+        string drawn = play.Do("click BattleManager RockChoice", "wait 1.1");
+        Assert.Contains("trigger BattleManager.BattleR: RockDraw", drawn);
+        Assert.Contains("hidden BattleManager.Rsp", drawn);
+        Assert.Contains("BattleManager.bMHpLabel = 12 / 20", drawn);
+    }
+
+    [Fact]
     public void EnemysTurnHitsTheHeroAndTheNextRoundOpens()
     {
         using var play = new Play();
