@@ -71,17 +71,19 @@ namespace Example
         }
     }
 
-    /// <summary>What the player sees: which objects are shown and what the labels say.</summary>
+    /// <summary>What the player sees: which objects are shown, where they stand and what the labels say.</summary>
     public sealed class Screen
     {
         Dictionary<GameObject, bool> shown = new Dictionary<GameObject, bool>();
         Dictionary<UILabel, string> labels = new Dictionary<UILabel, string>();
+        Dictionary<GameObject, Vector3> positions = new Dictionary<GameObject, Vector3>();
 
         /// <summary>Remembers the screen as it is now, and forgets what was reported until now.</summary>
         public void Take()
         {
             shown = EngineLoop.Objects.ToDictionary(o => o, o => o.activeSelf);
             labels = Labels().ToDictionary(l => l, l => l.text);
+            positions = EngineLoop.Objects.ToDictionary(o => o, o => o.transform.position);
             EngineLoop.TakeReports();
         }
 
@@ -106,6 +108,8 @@ namespace Example
         static int Index(string line) =>
             line.EndsWith("]") && int.TryParse(line.Substring(line.LastIndexOf('[') + 1).TrimEnd(']'), out var i) ? i : -1;
 
+        static string Number(float f) => f.ToString("0.##", CultureInfo.InvariantCulture);
+
         /// <summary>Prints what was played, shown, hidden or written since the last time, then remembers the screen.</summary>
         public void Print(TextWriter output)
         {
@@ -113,6 +117,9 @@ namespace Example
             var changed = EngineLoop.Objects.Where(o => shown.TryGetValue(o, out var was) ? was != o.activeSelf : !o.activeSelf)
                 .Select(o => (o.activeSelf ? "shown " : "hidden ") + o.name).ToList();
             foreach (var line in Runs(changed)) output.WriteLine(line);
+            foreach (var o in EngineLoop.Objects)
+                if (positions.TryGetValue(o, out var was) && !was.Equals(o.transform.position))
+                    output.WriteLine($"moved {o.name} ({Number(o.transform.position.x)}, {Number(o.transform.position.y)})");
             foreach (var label in Labels())
                 if (!labels.TryGetValue(label, out var was) || was != label.text)
                     output.WriteLine(label.name + " = " + label.text.Replace("\n", "\\n"));

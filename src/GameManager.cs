@@ -8,6 +8,8 @@ public class GameManager : MonoBehaviour {
     public int reviewIntInGame;
 
     public int herowalkNum;
+    // The hero's walking speed in tiles a second (a map tile is 1 unit).
+    const float walkSpeed = 3f;
 
     public int totalAtk;
     public int totalDef;
@@ -2067,6 +2069,13 @@ public class GameManager : MonoBehaviour {
 
     void Update()
     {
+        // The walk buttons move the hero one way while herowalkNum holds it, in scaled time.
+        float step = walkSpeed * Time.deltaTime;
+        if (herowalkNum == 1) Hero.transform.Translate(0, step, 0);
+        else if (herowalkNum == 2) Hero.transform.Translate(0, -step, 0);
+        else if (herowalkNum == 3) Hero.transform.Translate(step, 0, 0);
+        else if (herowalkNum == 4) Hero.transform.Translate(-step, 0, 0);
+
         if (Input.GetKeyDown(KeyCode.Escape)) // 뒤로가기가 몇번?
         {
             // With no layer open, Escape opens the pause object backBtnObj[10] and stops time.

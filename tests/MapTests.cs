@@ -90,16 +90,13 @@ public class HudTests
     }
 
     [Fact]
-    public void WalkButtonsSetTheStep()
+    public void WalkButtonsMoveTheHeroUntilNoStep()
     {
         using var play = new Play();
         play.NewGame();
-        play.Do("click GameManager StepUp");
-        Assert.Equal(1, GameManager.instance.herowalkNum);
-        play.Do("click GameManager StepLeft");
-        Assert.Equal(4, GameManager.instance.herowalkNum);
-        play.Do("click GameManager NoStep");
-        Assert.Equal(0, GameManager.instance.herowalkNum);
+        Assert.Contains("moved Hero (2.4, 6.5)", play.Do("click GameManager StepUp", "wait 1"));
+        Assert.Contains("moved Hero (0.9, 6.5)", play.Do("click GameManager StepLeft", "wait 0.5"));
+        Assert.DoesNotContain("moved", play.Do("click GameManager NoStep", "wait 1"));
     }
 
     [Fact]

@@ -74,6 +74,9 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position;
+
+        // Moves the object by that much; nothing here is rotated, so local and world axes agree.
+        public void Translate(float x, float y, float z) => position = new Vector3(position.x + x, position.y + y, position.z + z);
     }
 
     public class Collider2D : Behaviour
