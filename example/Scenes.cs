@@ -86,7 +86,7 @@ namespace Example
             Add(scripts, Script<TimeManager>("TimeManager"));
             Add(scripts, Script<BackBtn>("BackBtn"));
             var life = Add(scripts, Script<MonsterLifeManager>("MonsterLifeManager"));
-            Add(scripts, Script<LockLifeManager>("LockLifeManager"));
+            var locks = Add(scripts, Script<LockLifeManager>("LockLifeManager"));
             Add(scripts, Script<EventFloorManager>("EventFloorManager"));
             Add(scripts, Script<SwitchManager>("SwitchManager"));
 
@@ -110,11 +110,14 @@ namespace Example
                 monster.MonsterMoney = MonsterMoney;
                 life.monsteres[i] = monster.gameObject;
             }
+            // The doors are the locks that LockLifeManager hides by lockSaveNum; locks[4] stays a placeholder.
+            locks.locks = new GameObject[Lengths["LockLifeManager.locks"]];
             for (int k = 0; k < 4; k++)
             {
                 var door = Add(scripts, Script<LockManager>("Door" + k));
                 door.lockNum = k;
                 door.lockSaveNum = k;
+                locks.locks[k] = door.gameObject;
             }
             Add(scripts, Script<BtnCtl>("Switch0")).tempNum = 0;
             Add(scripts, Script<MapBackTest>("MapBackTest")).Hero = hero;
@@ -170,15 +173,16 @@ namespace Example
             {
                 string name = owner + "." + field.Name;
                 var type = field.FieldType;
-                if (field.GetValue(script) != null) continue;
+                var value = field.GetValue(script);
                 if (type.IsArray)
                 {
-                    var array = Array.CreateInstance(type.GetElementType(), Lengths.TryGetValue(name, out var n) ? n : 0);
+                    // An array the scene has begun keeps its entries; the empty ones get placeholders.
+                    var array = (Array)value ?? Array.CreateInstance(type.GetElementType(), Lengths.TryGetValue(name, out var n) ? n : 0);
                     for (int i = 0; i < array.Length; i++)
-                        if (Placeholder(type.GetElementType(), name, $"{name}[{i}]", field.Name) is object p) array.SetValue(p, i);
+                        if (array.GetValue(i) == null && Placeholder(type.GetElementType(), name, $"{name}[{i}]", field.Name) is object p) array.SetValue(p, i);
                     field.SetValue(script, array);
                 }
-                else if (Placeholder(type, name, name, field.Name) is object p)
+                else if (value == null && Placeholder(type, name, name, field.Name) is object p)
                 {
                     field.SetValue(script, p);
                 }

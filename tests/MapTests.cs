@@ -79,14 +79,17 @@ public class DoorTests
 public class HudTests
 {
     [Fact]
-    public void BeatenMonstersStayHiddenOnTheLoadedMap()
+    public void BeatenMonstersAndOpenedDoorsStayHiddenOnTheLoadedMap()
     {
         using var play = new Play();
         play.Save(("stageFloor", 1));
         PlayerPrefsElite.SetInt("monlife[2]", 1);
-        play.Do("load Gate", "wait 0.1");
+        PlayerPrefsElite.SetInt("locklife[1]", 1);
+        play.Do("load MainTitle", "load Gate", "wait 0.1");
         Assert.False(Play.Shown("Monster1"));
         Assert.True(Play.Shown("Monster0"));
+        Assert.False(Play.Shown("Door1"));
+        Assert.True(Play.Shown("Door0"));
     }
 
     [Fact]
