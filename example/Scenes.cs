@@ -77,9 +77,6 @@ namespace Example
             var scripts = new List<MonoBehaviour>();
             var game = Add(scripts, Script<GameManager>("GameManager"));
             var battle = Add(scripts, Script<BattleManager>("BattleManager"));
-            // The title's own back key lives in MainScene's Update; on the map its script is
-            // switched off, and its values serve the map's scripts.
-            Add(scripts, Script<MainScene>("MainScene")).enabled = false;
             Add(scripts, Script<SoundManager>("SoundManager"));
             Add(scripts, Script<Dialog>("Dialog"));
             Add(scripts, Script<SaveManager>("SaveManager"));

@@ -109,8 +109,8 @@ public class ChamTests
     public void MissAfterTheMonstersLastHpBringsVictoryOverTheMonsterFought()
     {
         using var play = new Play();
+        play.Do("load MainTitle", "click MainScene SetEnglish");
         play.NewGame(floor: 1);
-        play.Do("click MainScene SetEnglish");
         play.Dodge("Monster3");
         Play.Battler.EnemyHp = 0;
         string shown = play.Do("touch ChamHand Miss", "wait 1");

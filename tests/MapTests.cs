@@ -42,7 +42,12 @@ public class MapTests
         play.NewGame();
         play.Do("wait 65", "click GameManager LeaderBoardTimeSet");
         // 1 minute and 5 seconds pack into 1000 + 5 * 10.
-        Assert.InRange(PlayerPrefs.GetInt("leaderTime"), 1049, 1052);
+        int record = PlayerPrefs.GetInt("leaderTime");
+        Assert.InRange(record, 1049, 1052);
+        // The next game's shorter time leaves the record as it is.
+        play.NewGame();
+        play.Do("wait 1", "click GameManager LeaderBoardTimeSet");
+        Assert.Equal(record, PlayerPrefs.GetInt("leaderTime"));
     }
 }
 
@@ -153,8 +158,9 @@ public class HudTests
     public void SkillInfoShowsAndTheChosenBookIsTheBattlesFinishingSkill()
     {
         using var play = new Play();
+        play.Do("load MainTitle", "click MainScene SetEnglish");
         play.NewGame();
-        play.Do("click MainScene SetEnglish", "click BattleManager TutoCancel");
+        play.Do("click BattleManager TutoCancel");
         Assert.Contains("GameManager.skillInformation = Lv 10 Power 130% Atk rage 1", play.Do("click GameManager SkillInformation03"));
         play.Do("click GameManager FinalVolChoiced");
         Assert.Equal(1, PlayerPrefs.GetInt("MainFinalBookNum"));
