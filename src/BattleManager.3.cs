@@ -243,15 +243,15 @@ public partial class BattleManager : MonoBehaviour
 		int healNum = (int)tempFloat;		
 		
 		
+		heroFinalHealNum.text = "" + healNum;	
+		
+		GameManager.instance.heroHp += healNum;
+		
 		//Hp가 최대 Hp값보다 높을 경우 최대체력으로..
 		if(GameManager.instance.heroHp >= GameManager.instance.FullHp)
 		{
 			GameManager.instance.heroHp = GameManager.instance.FullHp;	
 		}
-		
-		heroFinalHealNum.text = "" + healNum;	
-		
-		GameManager.instance.heroHp += healNum;
 		
 		Invoke("HeroFinalHealLabel", 0.0f);
 		
@@ -270,13 +270,6 @@ public partial class BattleManager : MonoBehaviour
 		}
 		
 		f_skillBar.fillAmount = f_skillGage * 1.0f / f_Full_skillGage;			
-		
-		
-		//Hp가 최대 Hp값보다 높을 경우 최대체력으로..
-		if(GameManager.instance.heroHp >= GameManager.instance.FullHp)
-		{
-			GameManager.instance.heroHp = GameManager.instance.FullHp;	
-		}
 		
 		if(EnemyHp <= 0)
 		{
@@ -377,15 +370,15 @@ public partial class BattleManager : MonoBehaviour
 		int healNum = (int)tempFloat;
 		
 		
+		heroFinalHealNum.text = "" + healNum;	
+		
+		GameManager.instance.heroHp += healNum;
+		
 		//Hp가 최대 Hp값보다 높을 경우 최대체력으로..
 		if(GameManager.instance.heroHp >= GameManager.instance.FullHp)
 		{
 			GameManager.instance.heroHp = GameManager.instance.FullHp;	
 		}
-		
-		heroFinalHealNum.text = "" + healNum;	
-		
-		GameManager.instance.heroHp += healNum;
 		
 		Invoke("HeroFinalHealLabel", 0.0f);
 		
@@ -404,13 +397,6 @@ public partial class BattleManager : MonoBehaviour
 		}
 		
 		f_skillBar.fillAmount = f_skillGage * 1.0f / f_Full_skillGage;			
-		
-		
-		//Hp가 최대 Hp값보다 높을 경우 최대체력으로..
-		if(GameManager.instance.heroHp >= GameManager.instance.FullHp)
-		{
-			GameManager.instance.heroHp = GameManager.instance.FullHp;	
-		}
 		
 		if(EnemyHp <= 0)
 		{
@@ -476,6 +462,8 @@ public partial class BattleManager : MonoBehaviour
 			if(tempInt <= 2)
 			{
 				Invoke("FinalMonsterAttack", 0.0f);
+				// The attack starts the next round itself, after its hit.
+				return;
 			}
 			//반사 1/5
 			else if(tempInt == 3)
@@ -516,6 +504,8 @@ public partial class BattleManager : MonoBehaviour
 			else if(tempInt == 3)
 			{
 				Invoke("FinalMonsterAttackNormal", 0.0f);
+				// The attack starts the next round itself, after its hit.
+				return;
 			}
 			//상처치료
 			else if(tempInt >= 4)
@@ -577,6 +567,8 @@ public partial class BattleManager : MonoBehaviour
 			else if(tempInt == 2)
 			{
 				Invoke("FinalMonsterAttack", 0.0f);
+				// The attack starts the next round itself, after its hit.
+				return;
 			}
 			//공격취소 1/6
 			else if(tempInt == 3)
@@ -612,6 +604,8 @@ public partial class BattleManager : MonoBehaviour
 			if(tempInt <= 2)
 			{
 				Invoke("FinalMonsterAttack", 0.0f);
+				// The attack starts the next round itself, after its hit.
+				return;
 			}
 			//반사 1/5
 			else if(tempInt == 3)
@@ -652,6 +646,8 @@ public partial class BattleManager : MonoBehaviour
 			else if(tempInt == 3)
 			{
 				Invoke("FinalMonsterAttackNormal", 0.0f);
+				// The attack starts the next round itself, after its hit.
+				return;
 			}
 			//상처치료
 			else if(tempInt >= 4)
@@ -713,6 +709,8 @@ public partial class BattleManager : MonoBehaviour
 			else if(tempInt == 2)
 			{
 				Invoke("FinalMonsterAttackNormal", 0.0f);
+				// The attack starts the next round itself, after its hit.
+				return;
 			}
 			//공격취소 1/6
 			else if(tempInt == 3)

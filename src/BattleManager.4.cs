@@ -177,6 +177,12 @@ public partial class BattleManager : MonoBehaviour {
 	/// </summary>
 	public void HeroDamLabelFinal()
 	{
+		// A reflect does nothing once the battle is over.
+		if(battleOverNum == 1)
+		{
+			return;
+		}
+		
 		if(heroATKInB > 0)
 		{
 			if(heroATKInB > 0 &&  heroDEFInB > 0)
@@ -247,6 +253,12 @@ public partial class BattleManager : MonoBehaviour {
 	/// </summary>
 	public void HeroDamLabelFinal2()
 	{
+		// A reflect does nothing once the battle is over.
+		if(battleOverNum == 1)
+		{
+			return;
+		}
+		
 		if(heroATKInB > 0)
 		{
 			if(heroATKInB > 0 &&  heroDEFInB > 0)

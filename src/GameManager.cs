@@ -218,7 +218,7 @@ public class GameManager : MonoBehaviour {
         ringDEF = PlayerPrefs.GetInt("MainRingDEF");
 
         MainScene.instance.mLanguage = PlayerPrefs.GetInt("mLanguage");
-        gold = 9999999;
+        gold = PlayerPrefs.GetInt("MainGold");
         normalKey = PlayerPrefs.GetInt("MainNormalKey");
         rareKey = PlayerPrefs.GetInt("MainRareKey");
         uniqeKey = PlayerPrefs.GetInt("MainUniqeKey");
@@ -697,6 +697,7 @@ public class GameManager : MonoBehaviour {
         {
             reviewPop.SetActive(true);
             reviewIntInGame = 1; //1이면 안됨 0이면 띄워
+            PlayerPrefs.SetInt("reviewNum", reviewIntInGame);
         }
 
         //업적 체크
@@ -1879,8 +1880,8 @@ public class GameManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Buying costs 100 coins and saves the ownership flag. blacksuitNum in memory keeps its old
-    /// value until the next Start reads the key. gcoinNotice is shown in both cases.
+    /// Buying costs 100 coins and sets the ownership flag, in memory and saved, and the shop's coin
+    /// label. gcoinNotice is shown in both cases.
     /// </summary>
     public void BlackTempNotice()
     {
@@ -1890,6 +1891,8 @@ public class GameManager : MonoBehaviour {
             GtempCoin -= 100;
             PlayerPrefs.SetInt("tempCoin", GtempCoin);
             PlayerPrefs.SetInt("mBlacksuitNum", 1);
+            blacksuitNum = 1;
+            rareMoney.text = "" + GtempCoin;
         }
         else if (GtempCoin < 100)
         {
@@ -1911,6 +1914,8 @@ public class GameManager : MonoBehaviour {
             GtempCoin -= 100;
             PlayerPrefs.SetInt("tempCoin", GtempCoin);
             PlayerPrefs.SetInt("mDarkKnightNum", 1);
+            darkKnightNum = 1;
+            rareMoney.text = "" + GtempCoin;
         }
         else if (GtempCoin < 100)
         {
@@ -1921,8 +1926,8 @@ public class GameManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Costs 20 coins, the price the game-over screen shows: clears the reset flag and saves the
-    /// coins left.
+    /// Costs 20 coins, the price the game-over screen shows: clears the reset flag, sets gameStart
+    /// back to 1 so the map loads the save, and saves the coins left.
     /// </summary>
     public void DependSavefile()
     {
@@ -1932,12 +1937,13 @@ public class GameManager : MonoBehaviour {
             PlayerPrefs.SetInt("tempCoin", GtempCoin);
             MainScene.instance.battleSaveReset = 0;
             PlayerPrefs.SetInt("battleSaveReset", MainScene.instance.battleSaveReset);
+            MainScene.instance.gameStart = 1;
+            PlayerPrefs.SetInt("gameStart", MainScene.instance.gameStart);
         }
     }
 
     /// <summary>
-    /// Equips avatar rank 1. GUserDef is set to 0, so only one avatar bonus applies at a time. The
-    /// attack total goes to the label through userP; the totalAtk field is not updated here.
+    /// Equips avatar rank 1. GUserDef is set to 0, so only one avatar bonus applies at a time.
     /// </summary>
     public void BlackSuitEquip()
     {
@@ -1947,9 +1953,9 @@ public class GameManager : MonoBehaviour {
         float num = Mathf.Round(heroPower * 0.3f);
         GUserAtk = (int)num;
         GUserDef = 0;
-        var userP = heroAtk + weaponATK + armorATK + ringATK + GUserAtk;
+        totalAtk = heroAtk + weaponATK + armorATK + ringATK + GUserAtk;
         totalDef = heroDfn + weaponDEF + armorDEF + ringDEF + GUserDef;
-        heroAtkLabel.text = "" + userP;
+        heroAtkLabel.text = "" + totalAtk;
         heroDfnLabel.text = "" + totalDef;
         avataChoiceBlock[0].SetActive(true);
         avataChoiceBlock[1].SetActive(false);
@@ -1969,8 +1975,7 @@ public class GameManager : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Equips avatar rank 2, the defence-side mirror of BlackSuitEquip. GUserAtk is set to 0, and
-    /// the defence total goes to the label through userD.
+    /// Equips avatar rank 2, the defence-side mirror of BlackSuitEquip. GUserAtk is set to 0.
     /// </summary>
     public void DarkKnightEquip()
     {
@@ -1981,9 +1986,9 @@ public class GameManager : MonoBehaviour {
         GUserDef = (int)num;
         GUserAtk = 0;
         totalAtk = heroAtk + weaponATK + armorATK + ringATK + GUserAtk;
-        var userD = heroDfn + weaponDEF + armorDEF + ringDEF + GUserDef;
+        totalDef = heroDfn + weaponDEF + armorDEF + ringDEF + GUserDef;
         heroAtkLabel.text = "" + totalAtk;
-        heroDfnLabel.text = "" + userD;
+        heroDfnLabel.text = "" + totalDef;
         avataChoiceBlock[0].SetActive(false);
         avataChoiceBlock[1].SetActive(true);
         for (int i = 0; i < 20; i++)

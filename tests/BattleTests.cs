@@ -28,15 +28,28 @@ public class BattleTests
     }
 
     [Fact]
-    public void VolcanoReflectedByTheMonsterHitsTheHeroSixTimesOver()
+    public void VolcanoReflectedByTheMonsterHitsTheHeroSixTimesOverWhileTheMonsterLives()
     {
-        using var play = new Play();
-        play.FinishingWindow();
-        Play.Battler.finalSkillTypeNum = 1;
-        Play.Battler.MonsterReflect = 1;
-        string fired = play.Finish("10.2");
-        Assert.Contains("trigger BattleManager: FinalAttack_02", fired);
-        Assert.Contains("BattleManager.heroDamNum2 = 60", fired);
+        using (var play = new Play())
+        {
+            play.FinishingWindow();
+            Play.Battler.finalSkillTypeNum = 1;
+            Play.Battler.MonsterReflect = 1;
+            Play.Battler.EnemyHp = 500;
+            string fired = play.Finish("10.2");
+            Assert.Contains("trigger BattleManager: FinalAttack_02", fired);
+            Assert.Contains("BattleManager.heroDamNum2 = 60", fired);
+        }
+        using (var play = new Play())
+        {
+            // The finishing attack kills the monster: its reflect comes to nothing.
+            play.FinishingWindow();
+            Play.Battler.MonsterReflect = 1;
+            string won = play.Finish("10.2");
+            Assert.Contains("shown BattleManager.resultObject", won);
+            Assert.DoesNotContain("heroDamNum2", won);
+            Assert.DoesNotContain("gameOver", won);
+        }
     }
 
     [Fact]
@@ -96,7 +109,7 @@ public class BattleTests
         Assert.Contains("BattleManager.goLabel4 = -20", lost);
         Assert.Equal(1, PlayerPrefs.GetInt("battleSaveReset"));
         play.Do("click GameManager DependSavefile");
-        Assert.Equal((0, 10), (PlayerPrefs.GetInt("battleSaveReset"), PlayerPrefs.GetInt("tempCoin")));
+        Assert.Equal((0, 1, 10), (PlayerPrefs.GetInt("battleSaveReset"), PlayerPrefs.GetInt("gameStart"), PlayerPrefs.GetInt("tempCoin")));
         string end = play.Do("wait 12");
         Assert.Contains("BattleManager.countNum = 0", end);
         Assert.Contains("shown BattleManager.gameOverBlack", end);
@@ -175,6 +188,35 @@ public class RoundTests
         Assert.Contains("trigger BattleManager.BattleR: RockDraw", drawn);
         Assert.Contains("hidden BattleManager.Rsp", drawn);
         Assert.Contains("BattleManager.bMHpLabel = 12 / 20", drawn);
+    }
+
+    [Fact]
+    public void HealSkillStopsAtFullHp()
+    {
+        using var play = new Play();
+        play.NewGame();
+        play.Dodge();
+        play.Do("click BattleManager ChamRight", "touch ChamHand BHero", "wait 3");
+        string healed = play.Do("click BattleManager AtkTypeNum2", "click BattleManager HeroSkillNum5", "click BattleManager PaperChoice", "wait 1.5");
+        Assert.Contains("trigger BattleManager: Heal", healed);
+        Assert.Contains("BattleManager.bHeroHpLabel = 50 / 50", healed);
+    }
+
+    [Fact]
+    public void MonstersFinishingAttackHitsThenOpensOneRound()
+    {
+        // With this seed scissors draw and the monster, its gauge full, picks its finishing attack.
+        using var play = new Play(seed: 4);
+        play.Battle();
+        Play.Battler.f_MskillGage = 10f;
+        int rounds = Play.Battler.FirstRSPNum;
+        string chosen = play.Do("click BattleManager SissorChoice", "wait 4.1");
+        Assert.Contains("trigger BattleManager.EnemyNumB[0]: FinalAttack", chosen);
+        Assert.DoesNotContain("shown BattleManager.Rsp", chosen);
+        string hit = play.Do("wait 0.5");
+        Assert.Contains("BattleManager.heroDamNum = 12", hit);
+        Assert.Contains("shown BattleManager.Rsp", hit);
+        Assert.Equal(rounds + 1, Play.Battler.FirstRSPNum);
     }
 
     [Fact]

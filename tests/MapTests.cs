@@ -174,14 +174,21 @@ public class HudTests
         PlayerPrefs.SetInt("tempCoin", 150);
         play.NewGame();
         Assert.Contains("GameManager.rareMoney = 150", play.Do("click GameManager DominateOpen"));
-        Assert.Contains("shown GameManager.gcoinNotice", play.Do("click GameManager BlackTempNotice"));
+        string bought = play.Do("click GameManager BlackTempNotice");
+        Assert.Contains("shown GameManager.gcoinNotice", bought);
+        Assert.Contains("GameManager.rareMoney = 50", bought);
         Assert.Equal((50, 1), (PlayerPrefs.GetInt("tempCoin"), PlayerPrefs.GetInt("mBlacksuitNum")));
+        // Reopened, the shop keeps the avatar just bought open to equip.
+        Assert.DoesNotContain("avataDoBlock[0", play.Do("click GameManager DominateOpen"));
         // Too few coins left for the second avatar: only the notice, one more layer for the back key.
         play.Do("click GameManager DarkTempNotice");
         Assert.Equal((50, 0, 1), (PlayerPrefs.GetInt("tempCoin"), PlayerPrefs.GetInt("mDarkKnightNum"), BackBtn.instance.btnBack));
         string equipped = play.Do("click GameManager BlackSuitEquip");
         Assert.Contains("GameManager.heroAtkLabel = 13", equipped);
         Assert.Contains("shown GameManager.HeroAvataAni2[0..19]", equipped);
+        Assert.Equal(13, GameManager.instance.totalAtk);
+        Assert.Contains("GameManager.heroDfnLabel = 4", play.Do("click GameManager DarkKnightEquip"));
+        Assert.Equal((10, 4), (GameManager.instance.totalAtk, GameManager.instance.totalDef));
     }
 
     [Fact]
@@ -205,10 +212,11 @@ public class HudTests
     }
 
     [Fact]
-    public void ReviewAndHomepageLinksOpen()
+    public void ReviewPopupOpensOnceAndTheLinksOpen()
     {
         using var play = new Play();
-        play.NewGame();
+        Assert.Contains("shown GameManager.reviewPop", play.NewGame(floor: 5));
+        Assert.DoesNotContain("reviewPop", play.Do("load Gate"));
         Assert.StartsWith("open https://play.google.com/store/apps/details?id=", play.Do("click GameManager GoogleReviewLink"));
         Assert.StartsWith("open https://www.", play.Do("click GameManager MyHomepageLink"));
     }

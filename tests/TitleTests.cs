@@ -36,7 +36,7 @@ public class TitleMenuTests
     {
         using var play = new Play();
         play.Save(("MainHeroLv", 3), ("MainHeroHp", 80), ("MainFullHp", 160), ("MainHeroExp", 20), ("MainFullExp", 130),
-            ("MainHeroAtk", 12));
+            ("MainHeroAtk", 12), ("MainGold", 1234));
         Assert.DoesNotContain("shown MainScene.loadBlock", play.Do("load MainTitle"));
         string preview = play.Do("click MainScene ShowLoadInfo");
         Assert.Contains("MainScene.lvLabel = 3", preview);
@@ -48,6 +48,7 @@ public class TitleMenuTests
         Assert.Contains("GameManager.heroLvLabel = 3", map);
         Assert.Contains("GameManager.heroHpLabel = 80 / 160", map);
         Assert.Contains("GameManager.heroAtkLabel = 12", map);
+        Assert.Contains("GameManager.goldLabel = 1234", map);
     }
 
     [Fact]
