@@ -153,10 +153,7 @@ public class RoundTests
     public void DrawWithTheSkillTypeCastsTheChosenSkill()
     {
         using var play = new Play();
-        play.NewGame();
-        play.Dodge();
-        play.Do("click BattleManager ChamRight", "touch ChamHand BHero", "wait 3");
-        string drawn = play.Do("click BattleManager AtkTypeNum2", "click BattleManager HeroSkillNum2", "click BattleManager PaperChoice", "wait 1.5");
+        string drawn = play.SkillDraw("HeroSkillNum2");
         Assert.Contains("trigger BattleManager.BattleR: PaperDraw", drawn);
         Assert.Contains("trigger BattleManager: Defend", drawn);
         Assert.Contains("shown BattleManager.SkillIcon[0]", drawn);
@@ -194,10 +191,7 @@ public class RoundTests
     public void HealSkillStopsAtFullHp()
     {
         using var play = new Play();
-        play.NewGame();
-        play.Dodge();
-        play.Do("click BattleManager ChamRight", "touch ChamHand BHero", "wait 3");
-        string healed = play.Do("click BattleManager AtkTypeNum2", "click BattleManager HeroSkillNum5", "click BattleManager PaperChoice", "wait 1.5");
+        string healed = play.SkillDraw("HeroSkillNum5");
         Assert.Contains("trigger BattleManager: Heal", healed);
         Assert.Contains("BattleManager.bHeroHpLabel = 50 / 50", healed);
     }

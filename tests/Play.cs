@@ -46,6 +46,15 @@ sealed class Play : IDisposable
     public string FinishingWindow() => NewGame() + Dodge() + Do("click BattleManager ChamRight", "touch ChamHand BHero", "wait 3",
         "click BattleManager PaperChoice", "wait 6", "click BattleManager AtkTypeNum3", "click BattleManager SissorChoice", "wait 2");
 
+    /// <summary>The tutorial battle's second round on a new game, a draw with that skill cast; returns what the draw printed.</summary>
+    public string SkillDraw(string skill)
+    {
+        NewGame();
+        Dodge();
+        Do("click BattleManager ChamRight", "touch ChamHand BHero", "wait 3");
+        return Do("click BattleManager AtkTypeNum2", "click BattleManager " + skill, "click BattleManager PaperChoice", "wait 1.5");
+    }
+
     /// <summary>The finishing skill's three inputs, then that many seconds of play.</summary>
     public string Finish(string seconds) => Do("click BattleManager FinalSkillSum1", "click BattleManager FinalSkillSum2",
         "click BattleManager FinalSkillSum3", "wait " + seconds);
