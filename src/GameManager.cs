@@ -261,19 +261,19 @@ public class GameManager : MonoBehaviour {
             // that length are left in place.
             for(int i =0; i < instance.inGameMonLife.Length; i++)
             {
-                PlayerPrefs.DeleteKey("inGameMonLife[" + i + "]");
+                PlayerPrefsElite.DeleteKey("monlife[" + i + "]");
             }
             for (int i = 0; i < instance.inGameItemLife.Length; i++)
             {
-                PlayerPrefs.DeleteKey("inGameItemLife[" + i + "]");
+                PlayerPrefsElite.DeleteKey("itemlife[" + i + "]");
             }
             for (int i = 0; i < instance.inGameLockLife.Length; i++)
             {
-                PlayerPrefs.DeleteKey("inGameLockLife[" + i + "]");
+                PlayerPrefsElite.DeleteKey("locklife[" + i + "]");
             }
             for(int i = 0; i < instance.inGameFinalbookLife.Length; i++)
             {
-                PlayerPrefs.DeleteKey("inGameFinalbookLife[" + i + "]");
+                PlayerPrefsElite.DeleteKey("finalBooklife[" + i + "]");
             }
             heroLv = 1;
             heroHp = 50;
@@ -313,30 +313,30 @@ public class GameManager : MonoBehaviour {
 
             PlayerPrefs.SetInt("MaintutoNum", tutorialNum);
 
-            PlayerPrefs.SetInt("finalSkillOn", finalSkillOn);
-            PlayerPrefs.SetInt("finalVolOn", finalVolOn); PlayerPrefs.SetInt("finalBOn", finalBOn);
+            PlayerPrefs.SetInt("MainFinalskillOn", finalSkillOn);
+            PlayerPrefs.SetInt("MainVolSKillOn", finalVolOn); PlayerPrefs.SetInt("MainBSkillOn", finalBOn);
 
-            PlayerPrefs.SetInt("weaponATK", weaponATK); PlayerPrefs.SetInt("weaponDEF", weaponDEF);
-            PlayerPrefs.SetInt("armorATK", armorATK); PlayerPrefs.SetInt("armorDEF", armorDEF);
-            PlayerPrefs.SetInt("ringATK", ringATK); PlayerPrefs.SetInt("ringDEF", ringDEF);
-            PlayerPrefs.SetInt("finalBookNum", finalBookNum);
-            PlayerPrefs.SetInt("WeaponNum", WeaponNum);
-            PlayerPrefs.SetInt("ArmorNum", ArmorNum);
-            PlayerPrefs.SetInt("ringNum", ringNum);
-            PlayerPrefs.SetInt("heroLv",heroLv);
-            PlayerPrefs.SetInt("heroHp", heroHp);
-            PlayerPrefs.SetInt("heroExp", heroExp);
-            PlayerPrefs.SetInt("heroAtk", heroAtk);
-            PlayerPrefs.SetInt("heroDfn", heroDfn);
-            PlayerPrefs.SetInt("gold", gold);
-            PlayerPrefs.SetInt("normalKey", normalKey);
-            PlayerPrefs.SetInt("rareKey", rareKey);
-            PlayerPrefs.SetInt("uniqeKey", uniqeKey);
-            PlayerPrefs.SetInt("eventKey", eventKey);
-            PlayerPrefs.SetInt("statPoint", statPoint);
+            PlayerPrefs.SetInt("MainWeaponATK", weaponATK); PlayerPrefs.SetInt("MainWeaponDEF", weaponDEF);
+            PlayerPrefs.SetInt("MainArmorATK", armorATK); PlayerPrefs.SetInt("MainArmorDEF", armorDEF);
+            PlayerPrefs.SetInt("MainRingATK", ringATK); PlayerPrefs.SetInt("MainRingDEF", ringDEF);
+            PlayerPrefs.SetInt("MainFinalBookNum", finalBookNum);
+            PlayerPrefs.SetInt("MainWeaponNum", WeaponNum);
+            PlayerPrefs.SetInt("MainArmorNum", ArmorNum);
+            PlayerPrefs.SetInt("MainRingNum", ringNum);
+            PlayerPrefs.SetInt("MainHeroLv",heroLv);
+            PlayerPrefs.SetInt("MainHeroHp", heroHp);
+            PlayerPrefs.SetInt("MainHeroExp", heroExp);
+            PlayerPrefs.SetInt("MainHeroAtk", heroAtk);
+            PlayerPrefs.SetInt("MainHeroDfn", heroDfn);
+            PlayerPrefs.SetInt("MainGold", gold);
+            PlayerPrefs.SetInt("MainNormalKey", normalKey);
+            PlayerPrefs.SetInt("MainRareKey", rareKey);
+            PlayerPrefs.SetInt("MainUniqeKey", uniqeKey);
+            PlayerPrefs.SetInt("MainEventKey", eventKey);
+            PlayerPrefs.SetInt("MainStatPoint", statPoint);
             PlayerPrefs.SetInt("gameStart", MainScene.instance.gameStart);
-            PlayerPrefs.SetInt("FullHp", FullHp);
-            PlayerPrefs.SetInt("FullExp", FullExp);
+            PlayerPrefs.SetInt("MainFullHp", FullHp);
+            PlayerPrefs.SetInt("MainFullExp", FullExp);
             SaveManager.instance.upDownWhere = 2;
         }
         else if(MainScene.instance.gameStart == 1)
@@ -840,8 +840,8 @@ public class GameManager : MonoBehaviour {
     {
         FullHp = 50;
         heroHp = 50;
-        PlayerPrefs.SetInt("heroHp", heroHp);
-        PlayerPrefs.SetInt("FullHp", FullHp);
+        PlayerPrefs.SetInt("MainHeroHp", heroHp);
+        PlayerPrefs.SetInt("MainFullHp", FullHp);
     }
 
     /// <summary>
@@ -1645,8 +1645,8 @@ public class GameManager : MonoBehaviour {
         statPoint -= 1;
         heroAtk += 1;
         StatReset();
-        PlayerPrefs.SetInt("heroAtk", heroAtk);
-        PlayerPrefs.SetInt("statPoint", statPoint);
+        PlayerPrefs.SetInt("MainHeroAtk", heroAtk);
+        PlayerPrefs.SetInt("MainStatPoint", statPoint);
         if (statPoint >= 1)
         {
             statUp[2].SetActive(false);
@@ -1665,8 +1665,8 @@ public class GameManager : MonoBehaviour {
         statPoint -= 1;
         heroDfn += 1;
         StatReset();
-        PlayerPrefs.SetInt("heroDfn", heroDfn);
-        PlayerPrefs.SetInt("statPoint", statPoint);
+        PlayerPrefs.SetInt("MainHeroDfn", heroDfn);
+        PlayerPrefs.SetInt("MainStatPoint", statPoint);
         if (statPoint >= 1)
         {
             statUp[2].SetActive(false);

@@ -95,6 +95,10 @@ public class HudTests
         Assert.True(Play.Shown("Monster0"));
         Assert.False(Play.Shown("Door1"));
         Assert.True(Play.Shown("Door0"));
+        // A hard-mode new game, for which the title clears nothing, clears them for the next load.
+        play.Do("load MainTitle", "click MainScene GameModeHard", "load Gate", "load MainTitle", "load Gate", "wait 0.1");
+        Assert.True(Play.Shown("Monster1"));
+        Assert.True(Play.Shown("Door1"));
     }
 
     [Fact]
@@ -146,12 +150,17 @@ public class HudTests
     public void StatPointRaisesAttack()
     {
         using var play = new Play();
-        play.Save(("MainStatPoint", 1), ("MainHeroAtk", 10));
+        play.Save(("MainStatPoint", 1), ("MainHeroAtk", 10), ("MainHeroHp", 80), ("MainFullHp", 160));
         play.Do("load Gate");
         string raised = play.Do("click GameManager AtkUpgrade");
         Assert.Contains("GameManager.heroStatAtk = 11", raised);
         Assert.Contains("shown GameManager.statUp[2]", raised);
-        Assert.Equal((11, 0), (PlayerPrefs.GetInt("heroAtk"), PlayerPrefs.GetInt("statPoint")));
+        // The point spent, and HpSet's HP, are saved where the next map's load reads them.
+        play.Do("click GameManager HpSet");
+        string loaded = play.Do("load MainTitle", "load Gate");
+        Assert.Contains("GameManager.heroAtkLabel = 11", loaded);
+        Assert.Contains("GameManager.statPointLabel = 0", loaded);
+        Assert.Contains("GameManager.heroHpLabel = 50 / 50", loaded);
     }
 
     [Fact]

@@ -21,7 +21,7 @@ public class TitleMenuTests
         Assert.Contains("shown MainScene.newStart", play.Do("load MainTitle", "click MainScene NewGameChoice"));
         play.Do("click MainScene GameModeHard");
         Assert.Equal(2, PlayerPrefs.GetInt("gameModeNum"));
-        play.Save();
+        play.Save(("MainHeroLv", 3), ("MainFinalBookNum", 1));
         Assert.Contains("shown MainScene.noticeGame", play.Do("load MainTitle", "click MainScene NewGameChoice"));
         Assert.Contains("shown MainScene.newStart", play.Do("click MainScene NewGameNotice"));
         play.Do("click MainScene GameModeNormal");
@@ -29,6 +29,9 @@ public class TitleMenuTests
         Assert.Contains("GameManager.heroHpLabel = 50 / 50", map);
         Assert.Contains("shown Dialog.dialogs[0]", map);
         Assert.Equal(1, PlayerPrefs.GetInt("gameModeNum"));
+        // The new game is what the next map loads, not the old save.
+        Assert.Contains("GameManager.heroLvLabel = 1", play.Do("load MainTitle", "load Gate"));
+        Assert.Equal(3, GameManager.instance.finalBookNum);
     }
 
     [Fact]
