@@ -1604,7 +1604,7 @@ public class GameManager : MonoBehaviour {
         }
         else if (MainScene.instance.mLanguage == 2)
         {
-            skillInformation.text = "使用できるスキルがありません。";
+            skillInformation.text = "スキルを押すと情報を確認できます。";
         }
         else if(MainScene.instance.mLanguage == 3)
         {
@@ -1693,7 +1693,7 @@ public class GameManager : MonoBehaviour {
         }
         else if (MainScene.instance.mLanguage == 2)
         {
-            skillInformation.text = "Lv3 ATK 70% 防御無視攻撃　怒り0.5";
+            skillInformation.text = "Lv3 ATK 80% 防御無視攻撃　怒り0.5";
         }
         else if (MainScene.instance.mLanguage == 3)
         {
@@ -1881,7 +1881,7 @@ public class GameManager : MonoBehaviour {
 
     /// <summary>
     /// Buying costs 100 coins and sets the ownership flag, in memory and saved, and the shop's coin
-    /// label. gcoinNotice is shown in both cases.
+    /// label; with fewer than 100 coins it shows gcoinNotice instead.
     /// </summary>
     public void BlackTempNotice()
     {
@@ -1900,7 +1900,6 @@ public class GameManager : MonoBehaviour {
             BackBtn.instance.btnBack += 1;
             gcoinNotice.SetActive(true);
         }
-        gcoinNotice.SetActive(true);
     }
 
     /// <summary>
@@ -1922,7 +1921,6 @@ public class GameManager : MonoBehaviour {
             BackBtn.instance.btnBack += 1;
             gcoinNotice.SetActive(true);
         }
-        gcoinNotice.SetActive(true);
     }
 
     /// <summary>

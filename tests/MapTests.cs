@@ -184,7 +184,7 @@ public class HudTests
         play.NewGame();
         Assert.Contains("GameManager.rareMoney = 150", play.Do("click GameManager DominateOpen"));
         string bought = play.Do("click GameManager BlackTempNotice");
-        Assert.Contains("shown GameManager.gcoinNotice", bought);
+        Assert.DoesNotContain("gcoinNotice", bought);
         Assert.Contains("GameManager.rareMoney = 50", bought);
         Assert.Equal((50, 1), (PlayerPrefs.GetInt("tempCoin"), PlayerPrefs.GetInt("mBlacksuitNum")));
         // Reopened, the shop keeps the avatar just bought open to equip.
