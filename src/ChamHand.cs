@@ -53,15 +53,15 @@ public class ChamHand : MonoBehaviour {
 								else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) 
 								{
 									
-									// Random.Range with int arguments excludes the maximum, so a
-									// is 0, 1 or 2. The split gives MonsterFChoice2 two thirds of
+									// Random.Range with int arguments excludes the maximum, so
+									// roll is 0, 1 or 2. The split gives MonsterFChoice2 two thirds of
 									// the time and a plain attack one third.
-									int a = Random.Range(0, 3);
-									if (a < 2) 
+									int roll = Random.Range(0, 3);
+									if (roll < 2) 
 									{ 
 										BattleManager.instance.Invoke("MonsterFChoice2", 0f);
 									} 
-									else if (a >= 2) 
+									else if (roll >= 2) 
 									{ 
 										BattleManager.instance.EnemyAttack();
 									}
@@ -112,12 +112,12 @@ public class ChamHand : MonoBehaviour {
 							else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) 
 							{
 								
-								int b = Random.Range(0, 3);
-								if (b < 2) 
+								int roll = Random.Range(0, 3);
+								if (roll < 2) 
 								{
 									BattleManager.instance.Invoke("MonsterFChoice2", 0f);
 								} 
-								else if (b >= 2) {
+								else if (roll >= 2) {
 									BattleManager.instance.EnemyAttack();
 								}
 							}
@@ -165,12 +165,12 @@ public class ChamHand : MonoBehaviour {
 								else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) 
 								{
 									
-									int c = Random.Range(0, 3);
-									if (c < 2) 
+									int roll = Random.Range(0, 3);
+									if (roll < 2) 
 									{
 										BattleManager.instance.Invoke("MonsterFChoice2", 0f);
 									} 
-									else if (c >= 2) 
+									else if (roll >= 2) 
 									{
 										BattleManager.instance.EnemyAttack();
 									}
@@ -214,12 +214,12 @@ public class ChamHand : MonoBehaviour {
 							} 
 							else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) 
 							{
-								int d = Random.Range(0, 3);
-								if (d < 2) 
+								int roll = Random.Range(0, 3);
+								if (roll < 2) 
 								{
 									BattleManager.instance.Invoke("MonsterFChoice2", 0f);
 								} 
-								else if (d >= 2) 
+								else if (roll >= 2) 
 								{
 									BattleManager.instance.EnemyAttack();
 								}
@@ -276,12 +276,12 @@ public class ChamHand : MonoBehaviour {
 							{
 
 
-								int e = Random.Range(0, 3);
-								if (e < 2) 
+								int roll = Random.Range(0, 3);
+								if (roll < 2) 
 								{
 									BattleManager.instance.Invoke("MonsterFChoice2", 0f);
 								} 
-								else if (e >= 2) 
+								else if (roll >= 2) 
 								{
 									BattleManager.instance.EnemyAttack();
 								}
@@ -321,10 +321,10 @@ public class ChamHand : MonoBehaviour {
 							}
 						} else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) {
 
-							int f = Random.Range(0, 3);
-							if (f < 2) {
+							int roll = Random.Range(0, 3);
+							if (roll < 2) {
 								BattleManager.instance.Invoke("MonsterFChoice2", 0f);
-							} else if (f >= 2) {
+							} else if (roll >= 2) {
 								BattleManager.instance.EnemyAttack();
 							}
 						}
@@ -359,10 +359,10 @@ public class ChamHand : MonoBehaviour {
 								BattleManager.instance.Invoke("MonsterAttackUp", 0f);
 							} else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) {
 
-								int g = Random.Range(0, 3);
-								if (g < 2) {
+								int roll = Random.Range(0, 3);
+								if (roll < 2) {
 									BattleManager.instance.Invoke("MonsterFChoice2", 0f);
-								} else if (g >= 2) {
+								} else if (roll >= 2) {
 									BattleManager.instance.EnemyAttack();
 								}
 							}
@@ -393,10 +393,10 @@ public class ChamHand : MonoBehaviour {
 							}
 						} else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) {
 
-							int h = Random.Range(0, 3);
-							if (h < 2) {
+							int roll = Random.Range(0, 3);
+							if (roll < 2) {
 								BattleManager.instance.Invoke("MonsterFChoice2", 0f);
-							} else if (h >= 2) {
+							} else if (roll >= 2) {
 								BattleManager.instance.EnemyAttack();
 							}
 						}
@@ -429,10 +429,10 @@ public class ChamHand : MonoBehaviour {
 								BattleManager.instance.Invoke("MonsterAttackUp", 0f);
 							} else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) {
 
-								int l = Random.Range(0, 3);
-								if (l < 2) {
+								int roll = Random.Range(0, 3);
+								if (roll < 2) {
 									BattleManager.instance.Invoke("MonsterFChoice2", 0f);
-								} else if (l >= 2) {
+								} else if (roll >= 2) {
 									BattleManager.instance.EnemyAttack();
 								}
 							}
@@ -463,10 +463,10 @@ public class ChamHand : MonoBehaviour {
 							}
 						} else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) {
 
-							int m = Random.Range(0, 3);
-							if (m < 2) {
+							int roll = Random.Range(0, 3);
+							if (roll < 2) {
 								BattleManager.instance.Invoke("MonsterFChoice2", 0f);
-							} else if (m >= 2) {
+							} else if (roll >= 2) {
 								BattleManager.instance.EnemyAttack();
 							}
 						}
@@ -496,10 +496,10 @@ public class ChamHand : MonoBehaviour {
 								BattleManager.instance.Invoke("MonsterAttackUp", 0f);
 							} else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) {
 
-								int n = Random.Range(0, 3);
-								if (n < 2) {
+								int roll = Random.Range(0, 3);
+								if (roll < 2) {
 									BattleManager.instance.Invoke("MonsterFChoice2", 0f);
-								} else if (n >= 2) {
+								} else if (roll >= 2) {
 									BattleManager.instance.EnemyAttack();
 								}
 							}
@@ -527,10 +527,10 @@ public class ChamHand : MonoBehaviour {
 								BattleManager.instance.EnemyAttack();
 							}
 						} else if (BattleManager.instance.EnemyDEFInB > 0f || BattleManager.instance.EnemyATKInB > 0f) {
-							int p = Random.Range(0, 3);
-							if (p < 2) {
+							int roll = Random.Range(0, 3);
+							if (roll < 2) {
 								BattleManager.instance.Invoke("MonsterFChoice2", 0f);
-							} else if (p >= 2) {
+							} else if (roll >= 2) {
 								BattleManager.instance.EnemyAttack();
 							}
 						}
@@ -642,42 +642,42 @@ public class ChamHand : MonoBehaviour {
 						// The random index is 0 to 4, giving each of the five runes an equal 1/5
 						// chance. The three finalSkillTypeNum branches pick runes the same way, so
 						// any finalSkillTypeNum outside 0 to 2 shows the panel with no rune.
-						int r = Random.Range(0, 5);
-						if (r == 0) {
+						int rune = Random.Range(0, 5);
+						if (rune == 0) {
 							BattleManager.instance.runeRand[0].SetActive(true);
-						} else if (r == 1) {
+						} else if (rune == 1) {
 							BattleManager.instance.runeRand[1].SetActive(true);
-						} else if (r == 2) {
+						} else if (rune == 2) {
 							BattleManager.instance.runeRand[2].SetActive(true);
-						} else if (r == 3) {
+						} else if (rune == 3) {
 							BattleManager.instance.runeRand[3].SetActive(true);
-						} else if (r >= 4) {
+						} else if (rune >= 4) {
 							BattleManager.instance.runeRand[4].SetActive(true);
 						}
 					} else if (BattleManager.instance.finalSkillTypeNum == 1) {
-						int s = Random.Range(0, 5);
-						if (s == 0) {
+						int rune = Random.Range(0, 5);
+						if (rune == 0) {
 							BattleManager.instance.runeRand[0].SetActive(true);
-						} else if (s == 1) {
+						} else if (rune == 1) {
 							BattleManager.instance.runeRand[1].SetActive(true);
-						} else if (s == 2) {
+						} else if (rune == 2) {
 							BattleManager.instance.runeRand[2].SetActive(true);
-						} else if (s == 3) {
+						} else if (rune == 3) {
 							BattleManager.instance.runeRand[3].SetActive(true);
-						} else if (s >= 4) {
+						} else if (rune >= 4) {
 							BattleManager.instance.runeRand[4].SetActive(true);
 						}
 					} else if (BattleManager.instance.finalSkillTypeNum == 2) {
-						int t = Random.Range(0, 5);
-						if (t == 0) {
+						int rune = Random.Range(0, 5);
+						if (rune == 0) {
 							BattleManager.instance.runeRand[0].SetActive(true);
-						} else if (t == 1) {
+						} else if (rune == 1) {
 							BattleManager.instance.runeRand[1].SetActive(true);
-						} else if (t == 2) {
+						} else if (rune == 2) {
 							BattleManager.instance.runeRand[2].SetActive(true);
-						} else if (t == 3) {
+						} else if (rune == 3) {
 							BattleManager.instance.runeRand[3].SetActive(true);
-						} else if (t >= 4) {
+						} else if (rune >= 4) {
 							BattleManager.instance.runeRand[4].SetActive(true);
 						}
 					}
@@ -691,42 +691,42 @@ public class ChamHand : MonoBehaviour {
 					BattleManager.instance.runeRand[3].SetActive(false);
 					BattleManager.instance.runeRand[4].SetActive(false);
 					if (BattleManager.instance.finalSkillTypeNum == 0) {
-						int u = Random.Range(0, 5);
-						if (u == 0) {
+						int rune = Random.Range(0, 5);
+						if (rune == 0) {
 							BattleManager.instance.runeRand[0].SetActive(true);
-						} else if (u == 1) {
+						} else if (rune == 1) {
 							BattleManager.instance.runeRand[1].SetActive(true);
-						} else if (u == 2) {
+						} else if (rune == 2) {
 							BattleManager.instance.runeRand[2].SetActive(true);
-						} else if (u == 3) {
+						} else if (rune == 3) {
 							BattleManager.instance.runeRand[3].SetActive(true);
-						} else if (u >= 4) {
+						} else if (rune >= 4) {
 							BattleManager.instance.runeRand[4].SetActive(true);
 						}
 					} else if (BattleManager.instance.finalSkillTypeNum == 1) {
-						int v = Random.Range(0, 5);
-						if (v == 0) {
+						int rune = Random.Range(0, 5);
+						if (rune == 0) {
 							BattleManager.instance.runeRand[0].SetActive(true);
-						} else if (v == 1) {
+						} else if (rune == 1) {
 							BattleManager.instance.runeRand[1].SetActive(true);
-						} else if (v == 2) {
+						} else if (rune == 2) {
 							BattleManager.instance.runeRand[2].SetActive(true);
-						} else if (v == 3) {
+						} else if (rune == 3) {
 							BattleManager.instance.runeRand[3].SetActive(true);
-						} else if (v >= 4) {
+						} else if (rune >= 4) {
 							BattleManager.instance.runeRand[4].SetActive(true);
 						}
 					} else if (BattleManager.instance.finalSkillTypeNum == 2) {
-						int w = Random.Range(0, 5);
-						if (w == 0) {
+						int rune = Random.Range(0, 5);
+						if (rune == 0) {
 							BattleManager.instance.runeRand[0].SetActive(true);
-						} else if (w == 1) {
+						} else if (rune == 1) {
 							BattleManager.instance.runeRand[1].SetActive(true);
-						} else if (w == 2) {
+						} else if (rune == 2) {
 							BattleManager.instance.runeRand[2].SetActive(true);
-						} else if (w == 3) {
+						} else if (rune == 3) {
 							BattleManager.instance.runeRand[3].SetActive(true);
-						} else if (w >= 4) {
+						} else if (rune >= 4) {
 							BattleManager.instance.runeRand[4].SetActive(true);
 						}
 					}
@@ -740,42 +740,42 @@ public class ChamHand : MonoBehaviour {
 					BattleManager.instance.runeRand[3].SetActive(false);
 					BattleManager.instance.runeRand[4].SetActive(false);
 					if (BattleManager.instance.finalSkillTypeNum == 0) {
-						int x = Random.Range(0, 5);
-						if (x == 0) {
+						int rune = Random.Range(0, 5);
+						if (rune == 0) {
 							BattleManager.instance.runeRand[0].SetActive(true);
-						} else if (x == 1) {
+						} else if (rune == 1) {
 							BattleManager.instance.runeRand[1].SetActive(true);
-						} else if (x == 2) {
+						} else if (rune == 2) {
 							BattleManager.instance.runeRand[2].SetActive(true);
-						} else if (x == 3) {
+						} else if (rune == 3) {
 							BattleManager.instance.runeRand[3].SetActive(true);
-						} else if (x >= 4) {
+						} else if (rune >= 4) {
 							BattleManager.instance.runeRand[4].SetActive(true);
 						}
 					} else if (BattleManager.instance.finalSkillTypeNum == 1) {
-						int y = Random.Range(0, 5);
-						if (y == 0) {
+						int rune = Random.Range(0, 5);
+						if (rune == 0) {
 							BattleManager.instance.runeRand[0].SetActive(true);
-						} else if (y == 1) {
+						} else if (rune == 1) {
 							BattleManager.instance.runeRand[1].SetActive(true);
-						} else if (y == 2) {
+						} else if (rune == 2) {
 							BattleManager.instance.runeRand[2].SetActive(true);
-						} else if (y == 3) {
+						} else if (rune == 3) {
 							BattleManager.instance.runeRand[3].SetActive(true);
-						} else if (y >= 4) {
+						} else if (rune >= 4) {
 							BattleManager.instance.runeRand[4].SetActive(true);
 						}
 					} else if (BattleManager.instance.finalSkillTypeNum == 2) {
-						int z = Random.Range(0, 5);
-						if (z == 0) {
+						int rune = Random.Range(0, 5);
+						if (rune == 0) {
 							BattleManager.instance.runeRand[0].SetActive(true);
-						} else if (z == 1) {
+						} else if (rune == 1) {
 							BattleManager.instance.runeRand[1].SetActive(true);
-						} else if (z == 2) {
+						} else if (rune == 2) {
 							BattleManager.instance.runeRand[2].SetActive(true);
-						} else if (z == 3) {
+						} else if (rune == 3) {
 							BattleManager.instance.runeRand[3].SetActive(true);
-						} else if (z >= 4) {
+						} else if (rune >= 4) {
 							BattleManager.instance.runeRand[4].SetActive(true);
 						}
 					}
@@ -792,31 +792,31 @@ public class ChamHand : MonoBehaviour {
 			if (GameManager.instance.FloorNum == 0)
 			{
 				// On floor 0, EnemyNum is used directly as the array index.
-				int a = BattleManager.instance.EnemyNum;
+				int slot = BattleManager.instance.EnemyNum;
 				
-                BattleManager.instance.EnemyBackChamF[a].SetActive(false);
-				BattleManager.instance.EnemyBackChamL[a].SetActive(false);
-				BattleManager.instance.EnemyBackChamR[a].SetActive(false);
+                BattleManager.instance.EnemyBackChamF[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamL[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamR[slot].SetActive(false);
 
 
 			} else if (GameManager.instance.FloorNum == 1)
 			{
 				// On floor 1 the offset is 1, so EnemyNum 1 maps to slot 0.
-				int b = BattleManager.instance.EnemyNum-1;
+				int slot = BattleManager.instance.EnemyNum-1;
 				
 				
-				BattleManager.instance.EnemyBackChamF[b].SetActive(false);
-				BattleManager.instance.EnemyBackChamL[b].SetActive(false);
-				BattleManager.instance.EnemyBackChamR[b].SetActive(false);
+				BattleManager.instance.EnemyBackChamF[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamL[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamR[slot].SetActive(false);
 
 			}
 			else if (GameManager.instance.FloorNum == 2)
 			{
-				int c = BattleManager.instance.EnemyNum-12;
+				int slot = BattleManager.instance.EnemyNum-12;
 				
-				BattleManager.instance.EnemyBackChamF[c].SetActive(false);
-				BattleManager.instance.EnemyBackChamL[c].SetActive(false);
-				BattleManager.instance.EnemyBackChamR[c].SetActive(false);
+				BattleManager.instance.EnemyBackChamF[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamL[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamR[slot].SetActive(false);
 
 			}
 			else if (GameManager.instance.FloorNum == 3)
@@ -825,72 +825,72 @@ public class ChamHand : MonoBehaviour {
 				// offset for that floor. For example, EnemyNum 60 on floor 3 gives index 5.
 				// EnemyNum must be at least the offset and below offset plus array length, or the
 				// lookup throws.
-				int d = BattleManager.instance.EnemyNum-55;
+				int slot = BattleManager.instance.EnemyNum-55;
 				
 	
-				BattleManager.instance.EnemyBackChamF[d].SetActive(false);
-				BattleManager.instance.EnemyBackChamL[d].SetActive(false);
-				BattleManager.instance.EnemyBackChamR[d].SetActive(false);
+				BattleManager.instance.EnemyBackChamF[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamL[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamR[slot].SetActive(false);
 
 			}
 			else if (GameManager.instance.FloorNum == 4)
 			{
-				int e = BattleManager.instance.EnemyNum-76;
+				int slot = BattleManager.instance.EnemyNum-76;
 				
 				
-				BattleManager.instance.EnemyBackChamF[e].SetActive(false);
-				BattleManager.instance.EnemyBackChamL[e].SetActive(false);
-				BattleManager.instance.EnemyBackChamR[e].SetActive(false);
+				BattleManager.instance.EnemyBackChamF[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamL[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamR[slot].SetActive(false);
 
 			}
 			else if (GameManager.instance.FloorNum == 5)
 			{
-				int f = BattleManager.instance.EnemyNum-142;
+				int slot = BattleManager.instance.EnemyNum-142;
 				
 				
-				BattleManager.instance.EnemyBackChamF[f].SetActive(false);
-				BattleManager.instance.EnemyBackChamL[f].SetActive(false);
-				BattleManager.instance.EnemyBackChamR[f].SetActive(false);
+				BattleManager.instance.EnemyBackChamF[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamL[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamR[slot].SetActive(false);
 
 			}
 			else if (GameManager.instance.FloorNum == 6)
 			{
-				int i = BattleManager.instance.EnemyNum-183;
+				int slot = BattleManager.instance.EnemyNum-183;
 				
 				
-				BattleManager.instance.EnemyBackChamF[i].SetActive(false);
-				BattleManager.instance.EnemyBackChamL[i].SetActive(false);
-				BattleManager.instance.EnemyBackChamR[i].SetActive(false);
+				BattleManager.instance.EnemyBackChamF[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamL[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamR[slot].SetActive(false);
 
 			}
 			else if (GameManager.instance.FloorNum == 7)
 			{
-				int j = BattleManager.instance.EnemyNum-227;
+				int slot = BattleManager.instance.EnemyNum-227;
 				
 				
-				BattleManager.instance.EnemyBackChamF[j].SetActive(false);
-				BattleManager.instance.EnemyBackChamL[j].SetActive(false);
-				BattleManager.instance.EnemyBackChamR[j].SetActive(false);
+				BattleManager.instance.EnemyBackChamF[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamL[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamR[slot].SetActive(false);
 
 			}
 			else if (GameManager.instance.FloorNum == 8)
 			{
-				int k = BattleManager.instance.EnemyNum-298;
+				int slot = BattleManager.instance.EnemyNum-298;
 				
 				
-				BattleManager.instance.EnemyBackChamF[k].SetActive(false);
-				BattleManager.instance.EnemyBackChamL[k].SetActive(false);
-				BattleManager.instance.EnemyBackChamR[k].SetActive(false);
+				BattleManager.instance.EnemyBackChamF[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamL[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamR[slot].SetActive(false);
 
 			}
 			else if (GameManager.instance.FloorNum == 9)
 			{
-				int l = BattleManager.instance.EnemyNum-332;
+				int slot = BattleManager.instance.EnemyNum-332;
 				
 				
-				BattleManager.instance.EnemyBackChamF[l].SetActive(false);
-				BattleManager.instance.EnemyBackChamL[l].SetActive(false);
-				BattleManager.instance.EnemyBackChamR[l].SetActive(false);
+				BattleManager.instance.EnemyBackChamF[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamL[slot].SetActive(false);
+				BattleManager.instance.EnemyBackChamR[slot].SetActive(false);
 
 			}
 
@@ -920,14 +920,14 @@ public class ChamHand : MonoBehaviour {
 	public void WaitForS() {
 		// This assumes heroskillSelect has at least 6 entries and DialogBattle at least 7. Fewer
 		// entries would throw an IndexOutOfRangeException.
-		for (int a = 0; a < 6; a++) {
-			BattleManager.instance.heroskillSelect[a].SetActive(false);
+		for (int i = 0; i < 6; i++) {
+			BattleManager.instance.heroskillSelect[i].SetActive(false);
 		}
 
 
 		BattleManager.instance.E_AttackType = 0;
-		for (int b = 0; b < 7; b++) {
-			BattleManager.instance.DialogBattle[b].SetActive(false);
+		for (int i = 0; i < 7; i++) {
+			BattleManager.instance.DialogBattle[i].SetActive(false);
 		}
 		// Exactly one of the seven battle lines is shown, each with a 1/7 chance, because all of
 		// them were hidden just above.
@@ -979,19 +979,15 @@ public class ChamHand : MonoBehaviour {
 
 
 
-		float a1 = BattleManager.instance.EnemyHp;
-		float b1 = BattleManager.instance.EnemyFullHp;
-		// The float operands keep this from becoming integer division. EnemyHp 30 of EnemyFullHp
+		// Multiplying by 1f keeps this from becoming integer division. EnemyHp 30 of EnemyFullHp
 		// 120 gives a fill of 0.25. A zero EnemyFullHp would give infinity or NaN rather than
 		// throwing.
-		BattleManager.instance.bMHpBar.fillAmount = a1 * 1f / b1;
+		BattleManager.instance.bMHpBar.fillAmount = BattleManager.instance.EnemyHp * 1f / BattleManager.instance.EnemyFullHp;
 
 
 
-		float a2 = GameManager.instance.heroHp;
-		float b2 = GameManager.instance.FullHp;
 		// The hero bar uses the same ratio. heroHp 45 of FullHp 60 gives 0.75.
-		BattleManager.instance.bHeroHpBar.fillAmount = a2 * 1f / b2;
+		BattleManager.instance.bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1f / GameManager.instance.FullHp;
 
 		BattleManager.instance.bMHpLabel.text = BattleManager.instance.EnemyHp + " / " + BattleManager.instance.EnemyFullHp;
 		BattleManager.instance.bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
@@ -1057,10 +1053,10 @@ public class ChamHand : MonoBehaviour {
 
 
 		//턴 지날 때마다 방어력 수치 새로고침
-		int q = GameManager.instance.totalDef + (int)(BattleManager.instance.heroDEFInB + 0.5f);
-		BattleManager.instance.bHeroDfnLabel.text = "" + q;
-		int r = GameManager.instance.totalAtk + (int)(BattleManager.instance.heroATKInB + 0.5f);
-		BattleManager.instance.bHeroAtkLabel.text = "" + r;
+		int heroDef = GameManager.instance.totalDef + (int)(BattleManager.instance.heroDEFInB + 0.5f);
+		BattleManager.instance.bHeroDfnLabel.text = "" + heroDef;
+		int heroAtk = GameManager.instance.totalAtk + (int)(BattleManager.instance.heroATKInB + 0.5f);
+		BattleManager.instance.bHeroAtkLabel.text = "" + heroAtk;
 
 		//파워업 주의문구 활성화
 		if (BattleManager.instance.heroATKInB > 0f) {
@@ -1071,10 +1067,10 @@ public class ChamHand : MonoBehaviour {
 
 
 		// Same rounding for the enemy. EnemyDfn 10 with EnemyDEFInB 1.6 shows 12.
-		int w = BattleManager.instance.EnemyDfn + (int)(BattleManager.instance.EnemyDEFInB + 0.5f);
-		BattleManager.instance.bMDfnLabel.text = "" + w;
-		int s = BattleManager.instance.EnemyAtk + (int)(BattleManager.instance.EnemyATKInB + 0.5f);
-		BattleManager.instance.bMAtkLabel.text = "" + s;
+		int enemyDef = BattleManager.instance.EnemyDfn + (int)(BattleManager.instance.EnemyDEFInB + 0.5f);
+		BattleManager.instance.bMDfnLabel.text = "" + enemyDef;
+		int enemyAtk = BattleManager.instance.EnemyAtk + (int)(BattleManager.instance.EnemyATKInB + 0.5f);
+		BattleManager.instance.bMAtkLabel.text = "" + enemyAtk;
 
 
 		//필살기(스킬게이지 100%)
