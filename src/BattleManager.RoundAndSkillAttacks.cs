@@ -122,15 +122,11 @@ public partial class BattleManager : MonoBehaviour
 
 
 
-        // The HP values are copied into floats before dividing, so the fill is a fraction and not
-        // an integer quotient. For example, 30 / 120 gives 0.25.
-        float num = EnemyHp;
-        float num2 = EnemyFullHp;
-        bMHpBar.fillAmount = (num * 1f) / num2;
+        // Multiplying by 1f makes the division a float one, so the fill is a fraction and not an
+        // integer quotient. For example, 30 / 120 gives 0.25.
+        bMHpBar.fillAmount = (EnemyHp * 1f) / EnemyFullHp;
 
-        float num3 = GameManager.instance.heroHp;
-        float num4 = GameManager.instance.FullHp;
-        bHeroHpBar.fillAmount = (num3 * 1f) / num4;
+        bHeroHpBar.fillAmount = (GameManager.instance.heroHp * 1f) / GameManager.instance.FullHp;
 
         bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
         bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
@@ -141,13 +137,13 @@ public partial class BattleManager : MonoBehaviour
         {
             H_defCountNum = 0;
             SkillIcon[0].SetActive(false);
-            defLabel.text = string.Empty + H_defCountNum;
+            defLabel.text = "" + H_defCountNum;
             heroDEFInB = 0;
         }
         else if (H_defCountNum > 1)
         {
             H_defCountNum--;
-            defLabel.text = string.Empty + H_defCountNum;
+            defLabel.text = "" + H_defCountNum;
         }
 
         //여기서 공격력 max-카운트
@@ -157,12 +153,12 @@ public partial class BattleManager : MonoBehaviour
             H_atkCountNum = 0;
             SkillIcon[1].SetActive(false);
             heroATKInB = 0;
-            atkLabel.text = string.Empty + H_atkCountNum;
+            atkLabel.text = "" + H_atkCountNum;
         }
         else if (H_atkCountNum > 1)
         {
             H_atkCountNum--;
-            atkLabel.text = string.Empty + H_atkCountNum;
+            atkLabel.text = "" + H_atkCountNum;
         }
 
 
@@ -170,17 +166,17 @@ public partial class BattleManager : MonoBehaviour
 
 
         // These labels are written again after both branches, so they always show the final count.
-        atkLabel.text = string.Empty + H_atkCountNum;
-        defLabel.text = string.Empty + H_defCountNum;
+        atkLabel.text = "" + H_atkCountNum;
+        defLabel.text = "" + H_defCountNum;
 
         // Adding 0.5 before the int cast rounds a non-negative buff half up. For example, 10 +
         // (int)(2.5 + 0.5) gives 13.
-        int num5 = GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f);
-        bHeroDfnLabel.text = string.Empty + num5;
+        int heroDef = GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f);
+        bHeroDfnLabel.text = "" + heroDef;
 
 
-        int num6 = GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f);
-        bHeroAtkLabel.text = string.Empty + num6;
+        int heroAtk = GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f);
+        bHeroAtkLabel.text = "" + heroAtk;
 
         // The power-up marker follows the attack buff. A buff of exactly 0 hides it.
         if (heroATKInB > 0)
@@ -203,13 +199,13 @@ public partial class BattleManager : MonoBehaviour
         {
             E_defCountNum = 0;
             SkillIcon[2].SetActive(false);
-            E_defLabel.text = string.Empty + E_defCountNum;
+            E_defLabel.text = "" + E_defCountNum;
             EnemyDEFInB = 0;
         }
         else if (E_defCountNum >= 1)
         {
             E_defCountNum--;
-            E_defLabel.text = string.Empty + E_defCountNum;
+            E_defLabel.text = "" + E_defCountNum;
         }
 
         //여기서 공격력 max-카운트
@@ -219,12 +215,12 @@ public partial class BattleManager : MonoBehaviour
             E_atkCountNum = 0;
             SkillIcon[3].SetActive(false);
             EnemyATKInB = 0;
-            E_atkLabel.text = string.Empty + E_atkCountNum;
+            E_atkLabel.text = "" + E_atkCountNum;
         }
         else if (E_atkCountNum >= 1)
         {
             E_atkCountNum--;
-            E_atkLabel.text = string.Empty + E_atkCountNum;
+            E_atkLabel.text = "" + E_atkCountNum;
         }
 
         //필살기 시스템
@@ -309,7 +305,7 @@ public partial class BattleManager : MonoBehaviour
         else if (MonsterAtkCancel > 1)
         {
             MonsterAtkCancel--;
-            E_QuestionLabel.text = string.Empty + MonsterAtkCancel;
+            E_QuestionLabel.text = "" + MonsterAtkCancel;
         }
 
 
@@ -323,7 +319,7 @@ public partial class BattleManager : MonoBehaviour
         else if (MonsterReflect > 1)
         {
             MonsterReflect--;
-            E_QuestionLabel2.text = string.Empty + MonsterReflect;
+            E_QuestionLabel2.text = "" + MonsterReflect;
         }
 
         //최후의 분노 중
@@ -337,7 +333,7 @@ public partial class BattleManager : MonoBehaviour
         else if (MonsterFinalCancel > 1)
         {
             MonsterFinalCancel--;
-            E_QuestionLabel3.text = string.Empty + MonsterFinalCancel;
+            E_QuestionLabel3.text = "" + MonsterFinalCancel;
             FinalBlockItem2.SetActive(true);
             // The FinalCancel animation replays every round while the final-cancel effect has
             // turns left.
@@ -355,7 +351,7 @@ public partial class BattleManager : MonoBehaviour
         else if (MonsterBloodAbsorb > 1)
         {
             MonsterBloodAbsorb--;
-            E_QuestionLabel4.text = string.Empty + MonsterBloodAbsorb;
+            E_QuestionLabel4.text = "" + MonsterBloodAbsorb;
 
         }
 
@@ -415,11 +411,11 @@ public partial class BattleManager : MonoBehaviour
         heroDialogNum = 0;
         SkillWindow.SetActive(false);
 
-        int num7 = EnemyDfn + (int)(EnemyDEFInB + 0.5f);
-        bMDfnLabel.text = string.Empty + num7;
+        int enemyDef = EnemyDfn + (int)(EnemyDEFInB + 0.5f);
+        bMDfnLabel.text = "" + enemyDef;
 
-        int num8 = EnemyAtk + (int)(EnemyATKInB + 0.5f);
-        bMAtkLabel.text = string.Empty + num8;
+        int enemyAtk = EnemyAtk + (int)(EnemyATKInB + 0.5f);
+        bMAtkLabel.text = "" + enemyAtk;
 
         // This check comes last on purpose: once the battle is over, it hides the hand and result
         // UI that the steps above had just turned on.
@@ -469,12 +465,12 @@ public partial class BattleManager : MonoBehaviour
                     {
                         // Range(0, 3) gives 0 to 2, so MonsterFChoice has a 2 in 3 chance and
                         // EnemyAttack a 1 in 3 chance.
-                        int num = Random.Range(0, 3);
-                        if (num < 2)
+                        int roll = Random.Range(0, 3);
+                        if (roll < 2)
                         {
                             Invoke("MonsterFChoice", 1f);
                         }
-                        else if (num >= 2)
+                        else if (roll >= 2)
                         {
                             Invoke("EnemyAttack", 1f);
                         }
@@ -529,12 +525,12 @@ public partial class BattleManager : MonoBehaviour
                     else if (EnemyDEFInB > 0 || EnemyATKInB > 0)
                     {
                         //0-2 선택
-                        int num = Random.Range(0, 3);
-                        if (num < 2)
+                        int roll = Random.Range(0, 3);
+                        if (roll < 2)
                         {
                             Invoke("MonsterFChoice", 1f);
                         }
-                        else if (num >= 2)
+                        else if (roll >= 2)
                         {
                             Invoke("EnemyAttack", 1f);
                         }
@@ -587,12 +583,12 @@ public partial class BattleManager : MonoBehaviour
 
                     else if (EnemyDEFInB > 0f || EnemyATKInB > 0f)
                     {
-                        int num = Random.Range(0, 3);
-                        if (num < 2)
+                        int roll = Random.Range(0, 3);
+                        if (roll < 2)
                         {
                             Invoke("MonsterFChoice", 1f);
                         }
-                        else if (num >= 2)
+                        else if (roll >= 2)
                         {
                             Invoke("EnemyAttack", 1f);
                         }
@@ -645,12 +641,12 @@ public partial class BattleManager : MonoBehaviour
                     else if (EnemyDEFInB > 0 || EnemyATKInB > 0)
                     {
                         //0-2 선택
-                        int num = Random.Range(0, 3);
-                        if (num < 2)
+                        int roll = Random.Range(0, 3);
+                        if (roll < 2)
                         {
                             Invoke("MonsterFChoice", 1f);
                         }
-                        else if (num >= 2)
+                        else if (roll >= 2)
                         {
                             Invoke("EnemyAttack", 1f);
                         }
@@ -708,12 +704,12 @@ public partial class BattleManager : MonoBehaviour
 
                     else if (EnemyDEFInB > 0f || EnemyATKInB > 0f)
                     {
-                        int num = Random.Range(0, 3);
-                        if (num < 2)
+                        int roll = Random.Range(0, 3);
+                        if (roll < 2)
                         {
                             Invoke("MonsterFChoice", 1f);
                         }
-                        else if (num >= 2)
+                        else if (roll >= 2)
                         {
                             Invoke("EnemyAttack", 1f);
                         }
@@ -766,12 +762,12 @@ public partial class BattleManager : MonoBehaviour
                     else if (EnemyDEFInB > 0 || EnemyATKInB > 0)
                     {
                         //0-2 선택
-                        int num = Random.Range(0, 3);
-                        if (num < 2)
+                        int roll = Random.Range(0, 3);
+                        if (roll < 2)
                         {
                             Invoke("MonsterFChoice", 1f);
                         }
-                        else if (num >= 2)
+                        else if (roll >= 2)
                         {
                             Invoke("EnemyAttack", 1f);
                         }
@@ -822,12 +818,12 @@ public partial class BattleManager : MonoBehaviour
 
                     else if (EnemyDEFInB > 0f || EnemyATKInB > 0f)
                     {
-                        int num = Random.Range(0, 3);
-                        if (num < 2)
+                        int roll = Random.Range(0, 3);
+                        if (roll < 2)
                         {
                             Invoke("MonsterFChoice", 1f);
                         }
-                        else if (num >= 2)
+                        else if (roll >= 2)
                         {
                             Invoke("EnemyAttack", 1f);
                         }
@@ -880,12 +876,12 @@ public partial class BattleManager : MonoBehaviour
                     else if (EnemyDEFInB > 0 || EnemyATKInB > 0)
                     {
                         //0-2 선택
-                        int num = Random.Range(0, 3);
-                        if (num < 2)
+                        int roll = Random.Range(0, 3);
+                        if (roll < 2)
                         {
                             Invoke("MonsterFChoice", 1f);
                         }
-                        else if (num >= 2)
+                        else if (roll >= 2)
                         {
                             Invoke("EnemyAttack", 1f);
                         }
@@ -934,22 +930,20 @@ public partial class BattleManager : MonoBehaviour
         HeroAttackMotion.GetComponent<Animator>().SetTrigger("Sissor");
         EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 
-        float f1 = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.8f;
         // Mathf.Round sends .5 values to the even number, so 2.5 becomes 2 and 3.5 becomes 4.
-        float num = Mathf.Round(f1);
-        int f2 = (int)num;
+        int damage = (int)Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.8f);
 
         // An active attack-cancel effect sets the damage to 0, but the gauges below still change.
         if (MonsterAtkCancel >= 1)
         {
-            f2 = 0;
+            damage = 0;
             MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
         }
 
         // Damage is never negative, so a hit cannot heal the monster.
-        if (f2 <= 0)
+        if (damage <= 0)
         {
-            f2 = 0;
+            damage = 0;
         }
 
         // Reflect does not lower the damage dealt here. It only schedules HeroDamLabel2 and plays
@@ -960,22 +954,20 @@ public partial class BattleManager : MonoBehaviour
             MonsterFinalEffect.GetComponent<Animator>().SetTrigger("Reflect");
         }
 
-        enemyDamNum.text = string.Empty + f2;
+        enemyDamNum.text = "" + damage;
 
-        EnemyHp = EnemyHp - f2;
+        EnemyHp = EnemyHp - damage;
 
-        bMLvLabel.text = string.Empty + EnemyLv;
+        bMLvLabel.text = "" + EnemyLv;
         bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 
-        int f3 = EnemyDfn + (int)(EnemyDEFInB + 0.5f);
-        bMDfnLabel.text = string.Empty + f3;
+        int enemyDef = EnemyDfn + (int)(EnemyDEFInB + 0.5f);
+        bMDfnLabel.text = "" + enemyDef;
 
-        int f4 = EnemyAtk + (int)(EnemyATKInB + 0.5f);
-        bMAtkLabel.text = string.Empty + f4;
+        int enemyAtk = EnemyAtk + (int)(EnemyATKInB + 0.5f);
+        bMAtkLabel.text = "" + enemyAtk;
 
-        float num2 = EnemyHp;
-        float num3 = EnemyFullHp;
-        bMHpBar.fillAmount = (num2 * 1f) / num3;
+        bMHpBar.fillAmount = (EnemyHp * 1f) / EnemyFullHp;
 
         // Each hero hit adds 1 to the monster's gauge, capped at 10. The spear costs the hero 0.5
         // gauge, floored at 0.
@@ -1017,19 +1009,17 @@ public partial class BattleManager : MonoBehaviour
         HeroAttackMotion.GetComponent<Animator>().SetTrigger("Paper");
         EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 
-        float f1 = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 1.3f;
-        float num = Mathf.Round(f1);
-        int f2 = (int)num - EnemyDfn - (int)(EnemyDEFInB + 0.5f);
+        int damage = (int)Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 1.3f) - EnemyDfn - (int)(EnemyDEFInB + 0.5f);
 
         if (MonsterAtkCancel >= 1)
         {
-            f2 = 0;
+            damage = 0;
             MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
         }
 
-        if (f2 <= 0)
+        if (damage <= 0)
         {
-            f2 = 0;
+            damage = 0;
         }
 
         if (MonsterReflect >= 1)
@@ -1038,22 +1028,20 @@ public partial class BattleManager : MonoBehaviour
             MonsterFinalEffect.GetComponent<Animator>().SetTrigger("Reflect");
         }
 
-        enemyDamNum.text = string.Empty + f2;
+        enemyDamNum.text = "" + damage;
 
-        EnemyHp = EnemyHp - f2;
+        EnemyHp = EnemyHp - damage;
 
-        bMLvLabel.text = string.Empty + EnemyLv;
+        bMLvLabel.text = "" + EnemyLv;
         bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 
-        int f3 = EnemyDfn + (int)(EnemyDEFInB + 0.5f);
-        bMDfnLabel.text = string.Empty + f3;
+        int enemyDef = EnemyDfn + (int)(EnemyDEFInB + 0.5f);
+        bMDfnLabel.text = "" + enemyDef;
 
-        int f4 = EnemyAtk + (int)(EnemyATKInB + 0.5f);
-        bMAtkLabel.text = string.Empty + f4;
+        int enemyAtk = EnemyAtk + (int)(EnemyATKInB + 0.5f);
+        bMAtkLabel.text = "" + enemyAtk;
 
-        float num2 = EnemyHp;
-        float num3 = EnemyFullHp;
-        bMHpBar.fillAmount = (num2 * 1f) / num3;
+        bMHpBar.fillAmount = (EnemyHp * 1f) / EnemyFullHp;
 
         f_MskillGage++;
         if (f_MskillGage >= 10f)
@@ -1094,19 +1082,17 @@ public partial class BattleManager : MonoBehaviour
         HeroAttackMotion.GetComponent<Animator>().SetTrigger("Blood");
         EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 
-        float f1 = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 3f;
-        float num = Mathf.Round(f1);
-        int f2 = (int)num - EnemyDfn - (int)(EnemyDEFInB + 0.5f);
+        int damage = (int)Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 3f) - EnemyDfn - (int)(EnemyDEFInB + 0.5f);
 
         if (MonsterAtkCancel >= 1)
         {
-            f2 = 0;
+            damage = 0;
             MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
         }
 
-        if (f2 <= 0)
+        if (damage <= 0)
         {
-            f2 = 0;
+            damage = 0;
         }
 
         if (MonsterReflect >= 1)
@@ -1116,22 +1102,20 @@ public partial class BattleManager : MonoBehaviour
         }
 
         // The blood attack writes to its own damage label and uses its own label routine.
-        enemyDamNum9.text = string.Empty + f2;
+        enemyDamNum9.text = "" + damage;
 
-        EnemyHp = EnemyHp - f2;
+        EnemyHp = EnemyHp - damage;
 
-        bMLvLabel.text = string.Empty + EnemyLv;
+        bMLvLabel.text = "" + EnemyLv;
         bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 
-        int f3 = EnemyDfn + (int)(EnemyDEFInB + 0.5f);
-        bMDfnLabel.text = string.Empty + f3;
+        int enemyDef = EnemyDfn + (int)(EnemyDEFInB + 0.5f);
+        bMDfnLabel.text = "" + enemyDef;
 
-        int f4 = EnemyAtk + (int)(EnemyATKInB + 0.5f);
-        bMAtkLabel.text = string.Empty + f4;
+        int enemyAtk = EnemyAtk + (int)(EnemyATKInB + 0.5f);
+        bMAtkLabel.text = "" + enemyAtk;
 
-        float num2 = EnemyHp;
-        float num3 = EnemyFullHp;
-        bMHpBar.fillAmount = (num2 * 1f) / num3;
+        bMHpBar.fillAmount = (EnemyHp * 1f) / EnemyFullHp;
 
         f_MskillGage++;
 
@@ -1153,18 +1137,14 @@ public partial class BattleManager : MonoBehaviour
 
         // The self-damage is based on full HP, not current HP. For example, 100 full HP costs 10.
         // Here heroHp can fall to 0 or below with no check.
-        float f5 = GameManager.instance.FullHp * 0.1f;
-        float num4 = Mathf.Round(f5);
-        int f6 = (int)num4;
-        GameManager.instance.heroHp -= f6;
-        heroDamNum.text = string.Empty + f6;
+        int bloodCost = (int)Mathf.Round(GameManager.instance.FullHp * 0.1f);
+        GameManager.instance.heroHp -= bloodCost;
+        heroDamNum.text = "" + bloodCost;
         Invoke("HeroDamLabel", 0.7f);
 
         bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
 
-        float num7 = GameManager.instance.heroHp;
-        float num8 = GameManager.instance.FullHp;
-        bHeroHpBar.fillAmount = (num7 * 1f) / num8;
+        bHeroHpBar.fillAmount = (GameManager.instance.heroHp * 1f) / GameManager.instance.FullHp;
 
         if (EnemyHp <= 0)
         {
@@ -1187,19 +1167,17 @@ public partial class BattleManager : MonoBehaviour
         HeroAttackMotion.GetComponent<Animator>().SetTrigger("Sissor");
         EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 
-        float f1 = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.8f;
-        float num = Mathf.Round(f1);
-        int f2 = (int)num;
+        int damage = (int)Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.8f);
 
         if (MonsterAtkCancel >= 1)
         {
-            f2 = 0;
+            damage = 0;
             MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
         }
 
-        if (f2 <= 0)
+        if (damage <= 0)
         {
-            f2 = 0;
+            damage = 0;
         }
 
         if (MonsterReflect >= 1)
@@ -1208,22 +1186,20 @@ public partial class BattleManager : MonoBehaviour
             MonsterFinalEffect.GetComponent<Animator>().SetTrigger("Reflect");
         }
 
-        enemyDamNum.text = string.Empty + f2;
+        enemyDamNum.text = "" + damage;
 
-        EnemyHp = EnemyHp - f2;
+        EnemyHp = EnemyHp - damage;
 
-        bMLvLabel.text = string.Empty + EnemyLv;
+        bMLvLabel.text = "" + EnemyLv;
         bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 
-        int f3 = EnemyDfn + (int)(EnemyDEFInB + 0.5f);
-        bMDfnLabel.text = string.Empty + f3;
+        int enemyDef = EnemyDfn + (int)(EnemyDEFInB + 0.5f);
+        bMDfnLabel.text = "" + enemyDef;
 
-        int f4 = EnemyAtk + (int)(EnemyATKInB + 0.5f);
-        bMAtkLabel.text = string.Empty + f4;
+        int enemyAtk = EnemyAtk + (int)(EnemyATKInB + 0.5f);
+        bMAtkLabel.text = "" + enemyAtk;
 
-        float num2 = EnemyHp;
-        float num3 = EnemyFullHp;
-        bMHpBar.fillAmount = (num2 * 1f) / num3;
+        bMHpBar.fillAmount = (EnemyHp * 1f) / EnemyFullHp;
 
         f_MskillGage++;
         if (f_MskillGage >= 10f)
