@@ -7,8 +7,7 @@ public partial class BattleManager : MonoBehaviour
 		HeroAttackMotion.GetComponent<Animator>().SetTrigger("Paper");
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 		
-		float tempFloat = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f))*1.3f);
-		int damNum = (int)tempFloat - EnemyDfn - (int)(EnemyDEFInB + 0.5f);
+		int damNum = (int)Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f))*1.3f) - EnemyDfn - (int)(EnemyDEFInB + 0.5f);
 		
 		if(MonsterAtkCancel >= 1)
 		{
@@ -40,10 +39,7 @@ public partial class BattleManager : MonoBehaviour
 		int tempEnemyAtk = EnemyAtk + (int)(EnemyATKInB + 0.5f);
 		bMAtkLabel.text =  "" + tempEnemyAtk;
 		
-		float ee = EnemyHp;
-		float ff = EnemyFullHp;
-		
-		bMHpBar.fillAmount = ee * 1.0f / ff;
+		bMHpBar.fillAmount = EnemyHp * 1.0f / EnemyFullHp;
 		
 		f_MskillGage += 1;	
 		if(f_MskillGage >= 10)
@@ -79,8 +75,7 @@ public partial class BattleManager : MonoBehaviour
 		HeroAttackMotion.GetComponent<Animator>().SetTrigger("Blood");
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 		
-		float tempFloat = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f))*3.0f);
-		int damNum = (int)tempFloat - EnemyDfn - (int)(EnemyDEFInB + 0.5f);		
+		int damNum = (int)Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f))*3.0f) - EnemyDfn - (int)(EnemyDEFInB + 0.5f);		
 		
 		if(MonsterAtkCancel >= 1)
 		{
@@ -111,10 +106,7 @@ public partial class BattleManager : MonoBehaviour
 		int tempEnemyAtk = EnemyAtk + (int)(EnemyATKInB + 0.5f);
 		bMAtkLabel.text =  "" + tempEnemyAtk;
 		
-		float ee = EnemyHp;
-		float ff = EnemyFullHp;
-		
-		bMHpBar.fillAmount = ee * 1.0f / ff;
+		bMHpBar.fillAmount = EnemyHp * 1.0f / EnemyFullHp;
 		
 		f_MskillGage += 1;	
 		if(f_MskillGage >= 10)
@@ -135,19 +127,16 @@ public partial class BattleManager : MonoBehaviour
 		Invoke("EnemyDamLabelBlood", 0.6f);
 		
 		
-		float blood = Mathf.Round(GameManager.instance.FullHp * 0.1f);
-		int tempBloodNum = (int)blood;		
+		int bloodCost = (int)Mathf.Round(GameManager.instance.FullHp * 0.1f);		
 		
-		GameManager.instance.heroHp -= tempBloodNum;			
-		heroDamNum.text = "" + tempBloodNum;
+		GameManager.instance.heroHp -= bloodCost;			
+		heroDamNum.text = "" + bloodCost;
 		
 		Invoke("HeroDamLabel", 0.7f);
 
 					
 		bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
-		float ff1 = GameManager.instance.heroHp;
-		float jj = GameManager.instance.FullHp;
-		bHeroHpBar.fillAmount = ff1 * 1.0f / jj;			
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1.0f / GameManager.instance.FullHp;			
 		
 		if(EnemyHp <= 0)
 		{
@@ -164,8 +153,7 @@ public partial class BattleManager : MonoBehaviour
 	{
 		HeroAttackMotion.GetComponent<Animator>().SetTrigger("Defend");
 		
-		float tempFloat = GameManager.instance.totalDef;
-		heroDEFInB = Mathf.Round(tempFloat);
+		heroDEFInB = Mathf.Round(GameManager.instance.totalDef);
 		H_defCountNum = 2;
 		defLabel.text = "" + H_defCountNum;
 		heroHealNum.text = "" + heroDEFInB;		
@@ -201,8 +189,7 @@ public partial class BattleManager : MonoBehaviour
 	{
 		HeroAttackMotion.GetComponent<Animator>().SetTrigger("Attack");
 		
-		float tempFloat = GameManager.instance.totalAtk;
-		heroATKInB = Mathf.Round(tempFloat);
+		heroATKInB = Mathf.Round(GameManager.instance.totalAtk);
 		H_atkCountNum = 2;
 		atkLabel.text = "" + H_atkCountNum;
 		heroAtkNum.text = "" + heroATKInB;
@@ -239,8 +226,7 @@ public partial class BattleManager : MonoBehaviour
 	public void HeroHealMasicCham()
 	{
 		HeroAttackMotion.GetComponent<Animator>().SetTrigger("Heal");
-		float tempFloat = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f))*0.7f);	
-		int healNum = (int)tempFloat;		
+		int healNum = (int)Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f))*0.7f);		
 		
 		
 		heroFinalHealNum.text = "" + healNum;	
@@ -258,9 +244,7 @@ public partial class BattleManager : MonoBehaviour
 		
 		bHeroLvLabel.text = "" + GameManager.instance.heroLv;
 		bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
-		float dd = GameManager.instance.heroHp;
-		float ee = GameManager.instance.FullHp;
-		bHeroHpBar.fillAmount = dd * 1.0f / ee;			
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1.0f / GameManager.instance.FullHp;			
 		
 		//스킬 사용시에도 스킬게이지 1 줄임
 		f_skillGage -= 1;
@@ -288,8 +272,7 @@ public partial class BattleManager : MonoBehaviour
 	{		
 		HeroAttackMotion.GetComponent<Animator>().SetTrigger("Defend");
 
-		float tempFloat = GameManager.instance.totalDef;
-		heroDEFInB = Mathf.Round(tempFloat);			
+		heroDEFInB = Mathf.Round(GameManager.instance.totalDef);			
 		
 		H_defCountNum = 2;
 		defLabel.text = "" + H_defCountNum;
@@ -327,8 +310,7 @@ public partial class BattleManager : MonoBehaviour
 	{
 		HeroAttackMotion.GetComponent<Animator>().SetTrigger("Attack");
 
-		float tempFloat = GameManager.instance.totalAtk;
-		heroATKInB = Mathf.Round(tempFloat);	
+		heroATKInB = Mathf.Round(GameManager.instance.totalAtk);	
 		H_atkCountNum = 2;
 		atkLabel.text = "" + H_atkCountNum;
 		heroAtkNum.text = "" + heroATKInB;
@@ -366,8 +348,7 @@ public partial class BattleManager : MonoBehaviour
 	{
 		HeroAttackMotion.GetComponent<Animator>().SetTrigger("Heal");
 		
-		float tempFloat = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f))*0.7f);	
-		int healNum = (int)tempFloat;
+		int healNum = (int)Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f))*0.7f);
 		
 		
 		heroFinalHealNum.text = "" + healNum;	
@@ -385,9 +366,7 @@ public partial class BattleManager : MonoBehaviour
 		
 		bHeroLvLabel.text = "" + GameManager.instance.heroLv;
 		bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
-		float dd = GameManager.instance.heroHp;
-		float ee = GameManager.instance.FullHp;
-		bHeroHpBar.fillAmount = dd * 1.0f / ee;			
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1.0f / GameManager.instance.FullHp;			
 		
 		//스킬 사용시에도 스킬게이지 1 줄임
 		f_skillGage -= 1;
@@ -414,12 +393,12 @@ public partial class BattleManager : MonoBehaviour
 	{
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Defend");
 
-		float tempFloat = EnemyDfn;
-		if(tempFloat <= 1)
+		float defence = EnemyDfn;
+		if(defence <= 1)
 		{
-			tempFloat = 1;
+			defence = 1;
 		}
-		EnemyDEFInB = Mathf.Round(tempFloat);
+		EnemyDEFInB = Mathf.Round(defence);
 		E_defCountNum = 2;
 		E_defLabel.text = "" + E_defCountNum;
 		enemyHealNum.text = "" + EnemyDEFInB;	
@@ -437,8 +416,7 @@ public partial class BattleManager : MonoBehaviour
 	{
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("PowerUp");
 
-		float tempFloat = EnemyAtk;
-		EnemyATKInB = Mathf.Round(tempFloat);
+		EnemyATKInB = Mathf.Round(EnemyAtk);
 		E_atkCountNum = 2;
 		E_atkLabel.text = "" + E_atkCountNum;
 		enemyAtkNum.text = "" + EnemyATKInB;
@@ -456,17 +434,17 @@ public partial class BattleManager : MonoBehaviour
 	{
 		if(EnemyType == 0)
 		{
-			int tempInt = Random.Range(0,5);
+			int roll = Random.Range(0,5);
 			
 			//최종기 3/5
-			if(tempInt <= 2)
+			if(roll <= 2)
 			{
 				Invoke("FinalMonsterAttack", 0.0f);
 				// The attack starts the next round itself, after its hit.
 				return;
 			}
 			//반사 1/5
-			else if(tempInt == 3)
+			else if(roll == 3)
 			{
 				MonsterReflect = 3;
 				E_QuestionLabel2.text = "" + MonsterReflect;
@@ -476,7 +454,7 @@ public partial class BattleManager : MonoBehaviour
 				f_MskillGage = 0;
 			}
 			//상처치료 1/5
-			else if(tempInt >= 4)
+			else if(roll >= 4)
 			{
 				MonsterBloodAbsorb = 4;
 				E_QuestionLabel4.text = "" + MonsterBloodAbsorb;
@@ -488,10 +466,10 @@ public partial class BattleManager : MonoBehaviour
 		}
 		else if(EnemyType == 1)
 		{
-			int tempInt = Random.Range(0,6);
+			int roll = Random.Range(0,6);
 			
 			//공격취소
-			if(tempInt <= 2)
+			if(roll <= 2)
 			{
 				MonsterAtkCancel = 3;
 				E_QuestionLabel.text = "" + MonsterAtkCancel;
@@ -501,14 +479,14 @@ public partial class BattleManager : MonoBehaviour
 				f_MskillGage = 0;
 			}
 			//최종기 1/6
-			else if(tempInt == 3)
+			else if(roll == 3)
 			{
 				Invoke("FinalMonsterAttackNormal", 0.0f);
 				// The attack starts the next round itself, after its hit.
 				return;
 			}
 			//상처치료
-			else if(tempInt >= 4)
+			else if(roll >= 4)
 			{
 				MonsterBloodAbsorb = 4;
 				E_QuestionLabel4.text = "" + MonsterBloodAbsorb;
@@ -520,9 +498,9 @@ public partial class BattleManager : MonoBehaviour
 		}		
 		else if(EnemyType == 2)
 		{
-			int tempInt = Random.Range(0,6);
+			int roll = Random.Range(0,6);
 			
-			if(tempInt <= 1)
+			if(roll <= 1)
 			{
 				MonsterReflect = 3;		
 				E_QuestionLabel2.text = "" + MonsterReflect;
@@ -531,7 +509,7 @@ public partial class BattleManager : MonoBehaviour
 				
 				f_MskillGage = 0;
 			}
-			else if(tempInt == 2 || tempInt == 3)
+			else if(roll == 2 || roll == 3)
 			{
 				MonsterFinalCancel = 4;		
 				E_QuestionLabel3.text = "" + MonsterFinalCancel;
@@ -541,7 +519,7 @@ public partial class BattleManager : MonoBehaviour
 				f_MskillGage = 0;
 			}
 			//공격취소
-			else if(tempInt >= 4)
+			else if(roll >= 4)
 			{
 				MonsterAtkCancel = 3;
 				E_QuestionLabel.text = "" + MonsterAtkCancel;
@@ -553,8 +531,8 @@ public partial class BattleManager : MonoBehaviour
 		}		
 		else if(EnemyType == 3)
 		{
-			int tempInt = Random.Range(0,6);
-			if(tempInt <= 1)
+			int roll = Random.Range(0,6);
+			if(roll <= 1)
 			{
 				MonsterFinalCancel = 4;
 				E_QuestionLabel3.text = "" + MonsterFinalCancel;
@@ -564,14 +542,14 @@ public partial class BattleManager : MonoBehaviour
 				f_MskillGage = 0;
 			}
 			//최종기 1/6
-			else if(tempInt == 2)
+			else if(roll == 2)
 			{
 				Invoke("FinalMonsterAttack", 0.0f);
 				// The attack starts the next round itself, after its hit.
 				return;
 			}
 			//공격취소 1/6
-			else if(tempInt == 3)
+			else if(roll == 3)
 			{
 				MonsterAtkCancel = 3;
 				E_QuestionLabel.text = "" + MonsterAtkCancel;
@@ -580,7 +558,7 @@ public partial class BattleManager : MonoBehaviour
 				
 				f_MskillGage = 0;
 			}
-			else if(tempInt >= 4)
+			else if(roll >= 4)
 			{
 				MonsterReflect = 3;
 				E_QuestionLabel2.text = "" + MonsterReflect;
@@ -598,17 +576,17 @@ public partial class BattleManager : MonoBehaviour
 	{
 		if(EnemyType == 0)
 		{
-			int tempInt = Random.Range(0,5);
+			int roll = Random.Range(0,5);
 			
 			//최종기 3/5
-			if(tempInt <= 2)
+			if(roll <= 2)
 			{
 				Invoke("FinalMonsterAttack", 0.0f);
 				// The attack starts the next round itself, after its hit.
 				return;
 			}
 			//반사 1/5
-			else if(tempInt == 3)
+			else if(roll == 3)
 			{
 				MonsterReflect = 3;
 				E_QuestionLabel2.text = "" + MonsterReflect;
@@ -618,7 +596,7 @@ public partial class BattleManager : MonoBehaviour
 				f_MskillGage = 0;
 			}
 			//상처치료 1/5
-			else if(tempInt >= 4)
+			else if(roll >= 4)
 			{
 				MonsterBloodAbsorb = 4;
 				E_QuestionLabel4.text = "" + MonsterBloodAbsorb;
@@ -630,10 +608,10 @@ public partial class BattleManager : MonoBehaviour
 		}
 		else if(EnemyType == 1)
 		{
-			int tempInt = Random.Range(0,6);
+			int roll = Random.Range(0,6);
 			
 			//공격취소
-			if(tempInt <= 2)
+			if(roll <= 2)
 			{
 				MonsterAtkCancel = 3;
 				E_QuestionLabel.text = "" + MonsterAtkCancel;
@@ -643,14 +621,14 @@ public partial class BattleManager : MonoBehaviour
 				f_MskillGage = 0;
 			}
 			//최종기 1/6
-			else if(tempInt == 3)
+			else if(roll == 3)
 			{
 				Invoke("FinalMonsterAttackNormal", 0.0f);
 				// The attack starts the next round itself, after its hit.
 				return;
 			}
 			//상처치료
-			else if(tempInt >= 4)
+			else if(roll >= 4)
 			{
 				MonsterBloodAbsorb = 4;
 				E_QuestionLabel4.text = "" + MonsterBloodAbsorb;
@@ -662,9 +640,9 @@ public partial class BattleManager : MonoBehaviour
 		}		
 		else if(EnemyType == 2)
 		{
-			int tempInt = Random.Range(0,6);
+			int roll = Random.Range(0,6);
 			
-			if(tempInt <= 1)
+			if(roll <= 1)
 			{
 				MonsterReflect = 3;		
 				E_QuestionLabel2.text = "" + MonsterReflect;
@@ -673,7 +651,7 @@ public partial class BattleManager : MonoBehaviour
 				
 				f_MskillGage = 0;
 			}
-			else if(tempInt == 2 || tempInt == 3)
+			else if(roll == 2 || roll == 3)
 			{
 				MonsterFinalCancel = 4;		
 				E_QuestionLabel3.text = "" + MonsterFinalCancel;
@@ -683,7 +661,7 @@ public partial class BattleManager : MonoBehaviour
 				f_MskillGage = 0;
 			}
 			//공격취소
-			else if(tempInt >= 4)
+			else if(roll >= 4)
 			{
 				MonsterAtkCancel = 3;
 				E_QuestionLabel.text = "" + MonsterAtkCancel;
@@ -695,8 +673,8 @@ public partial class BattleManager : MonoBehaviour
 		}		
 		else if(EnemyType == 3)
 		{
-			int tempInt = Random.Range(0,6);
-			if(tempInt <= 1)
+			int roll = Random.Range(0,6);
+			if(roll <= 1)
 			{
 				MonsterFinalCancel = 4;
 				E_QuestionLabel3.text = "" + MonsterFinalCancel;
@@ -706,14 +684,14 @@ public partial class BattleManager : MonoBehaviour
 				f_MskillGage = 0;
 			}
 			//최종기 1/6
-			else if(tempInt == 2)
+			else if(roll == 2)
 			{
 				Invoke("FinalMonsterAttackNormal", 0.0f);
 				// The attack starts the next round itself, after its hit.
 				return;
 			}
 			//공격취소 1/6
-			else if(tempInt == 3)
+			else if(roll == 3)
 			{
 				MonsterAtkCancel = 3;
 				E_QuestionLabel.text = "" + MonsterAtkCancel;
@@ -722,7 +700,7 @@ public partial class BattleManager : MonoBehaviour
 				
 				f_MskillGage = 0;
 			}
-			else if(tempInt >= 4)
+			else if(roll >= 4)
 			{
 				MonsterReflect = 3;
 				E_QuestionLabel2.text = "" + MonsterReflect;
@@ -918,23 +896,23 @@ public partial class BattleManager : MonoBehaviour
 			HeroAttackMotion.GetComponent<Animator>().SetTrigger("Shock");
 		}
 					
-		int tempNum = EnemyAtk + (int)EnemyATKInB;
+		int damage = EnemyAtk + (int)EnemyATKInB;
 		
-		if(tempNum <= 0)
+		if(damage <= 0)
 		{			
-			tempNum = 0;
+			damage = 0;
 		}				
 		
-		heroDamNum.text = "" + tempNum;
-		GameManager.instance.heroHp -= tempNum;												
+		heroDamNum.text = "" + damage;
+		GameManager.instance.heroHp -= damage;												
 		
 		Invoke("HeroDamLabel", 0.0f);		
 		
 		if(MonsterBloodAbsorb >= 1)
 		{
-			EnemyHp = EnemyHp + tempNum;
+			EnemyHp = EnemyHp + damage;
 			Invoke("EnemyHealLabel2", 1.0f);	
-			enemyHealNum2.text = "" + tempNum;	
+			enemyHealNum2.text = "" + damage;	
 			Invoke("HeroBloodAni", 0.0f);	
 		}
 		
@@ -947,10 +925,7 @@ public partial class BattleManager : MonoBehaviour
 		int tempHeroDfn = GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f);
 		bHeroDfnLabel.text =  "" + tempHeroDfn;
 		
-		float dd = GameManager.instance.heroHp;
-		float ee = GameManager.instance.FullHp;
-		
-		bHeroHpBar.fillAmount = dd * 1.0f / ee;
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1.0f / GameManager.instance.FullHp;
 		
 		f_MskillGage = 0;
 	}
