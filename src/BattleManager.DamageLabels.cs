@@ -77,18 +77,15 @@ public partial class BattleManager : MonoBehaviour {
 		    
 		    // Adding 0.5 and then casting rounds halves up for non-negative buffs, so 2.5 gives 3
 		    // and 2.4 gives 2. A negative buff is truncated toward zero instead.
-		    int TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
-		    bHeroAtkLabel.text = "" + TempAtk;
+		    int heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
+		    bHeroAtkLabel.text = "" + heroAtk;
 		    
-		    int TempDef = (GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f));
-		    bHeroDfnLabel.text = "" + TempDef;
+		    int heroDef = (GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f));
+		    bHeroDfnLabel.text = "" + heroDef;
 		    
-		    float CurrentSF = GameManager.instance.heroHp;
-		    float FullSF = GameManager.instance.FullHp;
-		    
-		    // The float copies avoid integer division, which would only ever give 0 or 1. For
+		    // Multiplying by 1f avoids integer division, which would only ever give 0 or 1. For
 		    // example, 45 of 60 gives 0.75. FullHp must not be zero.
-		    bHeroHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		    bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1f / GameManager.instance.FullHp;
 		    
 		    // The hero damage paths reset f_MskillGage. The monster damage and heal paths reset
 		    // f_skillGage and redraw its bar instead.
@@ -130,12 +127,12 @@ public partial class BattleManager : MonoBehaviour {
 			HeroAttackMotion.GetComponent<Animator>().SetTrigger("Shock");
 		}
 		
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
 		
 		int damCal;
 		// This is the hero's own attack set against the monster's defence, the same figure
 		// EnemyDamLabel1 deals to the monster. Here it is taken from heroHp.
-		damCal = ( TempAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
+		damCal = ( heroAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
 		
 		if(damCal <= 0)
 		{
@@ -157,16 +154,13 @@ public partial class BattleManager : MonoBehaviour {
 		bHeroLvLabel.text = "" + GameManager.instance.heroLv;
 		bHeroHpLabel.text = "" + GameManager.instance.heroHp  + " / " + GameManager.instance.FullHp;
 		
-		TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
-		bHeroAtkLabel.text = "" + TempAtk;
+		heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
+		bHeroAtkLabel.text = "" + heroAtk;
 		
-		int TempDef = (GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f));
-		bHeroDfnLabel.text = "" + TempDef;
+		int heroDef = (GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f));
+		bHeroDfnLabel.text = "" + heroDef;
 		
-		float CurrentSF = GameManager.instance.heroHp;
-		float FullSF = GameManager.instance.FullHp;
-		
-		bHeroHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1f / GameManager.instance.FullHp;
 		
 		f_MskillGage = 0f;
 	}
@@ -212,12 +206,12 @@ public partial class BattleManager : MonoBehaviour {
 			HeroAttackMotion.GetComponent<Animator>().SetTrigger("Shock");
 		}
 		
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f) );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f) );
 		
 		int damCal;
 		// The clamp comes after the multiply, so any defence surplus gives 0. With attack 33 and
 		// defence 20 the damage is 13 * 8 = 104.
-		damCal = ( ( TempAtk- EnemyDfn - (int)(EnemyDEFInB + 0.5f) ) * 8 );
+		damCal = ( ( heroAtk- EnemyDfn - (int)(EnemyDEFInB + 0.5f) ) * 8 );
 		
 		if(damCal <= 0)
 		{
@@ -233,16 +227,13 @@ public partial class BattleManager : MonoBehaviour {
 		bHeroLvLabel.text = "" + GameManager.instance.heroLv;
 		bHeroHpLabel.text = "" + GameManager.instance.heroHp  + " / " + GameManager.instance.FullHp;
 		
-		TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
-		bHeroAtkLabel.text = "" + TempAtk;
+		heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
+		bHeroAtkLabel.text = "" + heroAtk;
 		
-		int TempDef = (GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f));
-		bHeroDfnLabel.text = "" + TempDef;
+		int heroDef = (GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f));
+		bHeroDfnLabel.text = "" + heroDef;
 		
-		float CurrentSF = GameManager.instance.heroHp;
-		float FullSF = GameManager.instance.FullHp;
-		
-		bHeroHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1f / GameManager.instance.FullHp;
 		
 		f_MskillGage = 0f;
 	}
@@ -289,10 +280,10 @@ public partial class BattleManager : MonoBehaviour {
 		}
 		
 		// Only the buff is halved here. The cast binds before "/ 2" and integer division drops the
-		// remainder. With totalAtk 30 and heroATKInB 5.0, (int)5.5 is 5 and 5 / 2 is 2, so TempAtk
+		// remainder. With totalAtk 30 and heroATKInB 5.0, (int)5.5 is 5 and 5 / 2 is 2, so heroAtk
 		// is 32.
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f) / 2 );
-		float tempdam = Mathf.Round(TempAtk);
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f) / 2 );
+		float tempdam = Mathf.Round(heroAtk);
 		
 		int damCal;
 		// The cast applies before "* 6", one for each of the volcano's six hits, so 32 gives 192
@@ -313,16 +304,13 @@ public partial class BattleManager : MonoBehaviour {
 		bHeroLvLabel.text = "" + GameManager.instance.heroLv;
 		bHeroHpLabel.text = "" + GameManager.instance.heroHp  + " / " + GameManager.instance.FullHp;
 		
-		TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
-		bHeroAtkLabel.text = "" + TempAtk;
+		heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
+		bHeroAtkLabel.text = "" + heroAtk;
 		
-		int TempDef = (GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f));
-		bHeroDfnLabel.text = "" + TempDef;
+		int heroDef = (GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f));
+		bHeroDfnLabel.text = "" + heroDef;
 		
-		float CurrentSF = GameManager.instance.heroHp;
-		float FullSF = GameManager.instance.FullHp;
-		
-		bHeroHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1f / GameManager.instance.FullHp;
 		
 		f_MskillGage = 0f;
 	}
@@ -347,16 +335,13 @@ public partial class BattleManager : MonoBehaviour {
 		bHeroLvLabel.text = "" + GameManager.instance.heroLv;
 		bHeroHpLabel.text = "" + GameManager.instance.heroHp  + " / " + GameManager.instance.FullHp;
 		
-		int TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
-		bHeroAtkLabel.text = "" + TempAtk;
+		int heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
+		bHeroAtkLabel.text = "" + heroAtk;
 		
-		int TempDef = (GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f));
-		bHeroDfnLabel.text = "" + TempDef;
+		int heroDef = (GameManager.instance.totalDef + (int)(heroDEFInB + 0.5f));
+		bHeroDfnLabel.text = "" + heroDef;
 		
-		float CurrentSF = GameManager.instance.heroHp;
-		float FullSF = GameManager.instance.FullHp;
-		
-		bHeroHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1f / GameManager.instance.FullHp;
 		
 		f_skillGage = 0;
 		// f_Full_skillGage must be non-zero for the bar value to be finite.
@@ -382,10 +367,10 @@ public partial class BattleManager : MonoBehaviour {
 	{
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 		
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
 		
 		int damCal;
-		damCal = ( TempAtk - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
+		damCal = ( heroAtk - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
 		
 		// Attack cancel zeroes the damage and plays AtkCancel on every hit while MonsterAtkCancel
 		// is 1 or more.
@@ -408,16 +393,13 @@ public partial class BattleManager : MonoBehaviour {
 		
 		// These are display values only. The buffs are rounded the same way as in the damage
 		// formula.
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		    
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		    
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;	
@@ -428,10 +410,10 @@ public partial class BattleManager : MonoBehaviour {
 	public void EnemyDamLabel2()
 	{
 		
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
 		
 		int damCal;
-		damCal = ( TempAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
+		damCal = ( heroAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
 		
 		if(MonsterAtkCancel >= 1)
 		{
@@ -449,17 +431,14 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;	
@@ -472,10 +451,10 @@ public partial class BattleManager : MonoBehaviour {
 	{
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 		
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
 		
 		int damCal;
-		damCal = ( TempAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
+		damCal = ( heroAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
 		if(MonsterAtkCancel >= 1)
 		{
 			damCal = 0;
@@ -492,16 +471,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
@@ -512,11 +488,11 @@ public partial class BattleManager : MonoBehaviour {
 	
 	public void EnemyDamLabel4()
 	{
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
 		
 		
 		int damCal;
-		damCal = ( TempAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
+		damCal = ( heroAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
 		if(MonsterAtkCancel >= 1)
 		{
 			damCal = 0;
@@ -533,16 +509,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
@@ -553,11 +526,11 @@ public partial class BattleManager : MonoBehaviour {
 	
 	public void EnemyDamLabel5()
 	{
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
 		
 		
 		int damCal;
-		damCal = ( TempAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
+		damCal = ( heroAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
 		
 		if(MonsterAtkCancel >= 1)
 		{
@@ -575,16 +548,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
@@ -595,11 +565,11 @@ public partial class BattleManager : MonoBehaviour {
 	
 	public void EnemyDamLabel6()
 	{
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
 		
 		
 		int damCal;
-		damCal = ( TempAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
+		damCal = ( heroAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
 		
 		if(MonsterAtkCancel >= 1)
 		{
@@ -617,16 +587,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
@@ -637,10 +604,10 @@ public partial class BattleManager : MonoBehaviour {
 	
 	public void EnemyDamLabel7()
 	{
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB+ 0.5f) );
 		
 		int damCal;
-		damCal = ( TempAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
+		damCal = ( heroAtk - EnemyDfn - (int)(EnemyDEFInB+ 0.5f) );
 		
 		if(MonsterAtkCancel >= 1)
 		{
@@ -658,16 +625,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB+ 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB+ 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;	
@@ -678,11 +642,11 @@ public partial class BattleManager : MonoBehaviour {
 	
 	public void EnemyDamLabel8()
 	{
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f));
 		
 		
 		int damCal;
-		damCal = ( TempAtk - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
+		damCal = ( heroAtk - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
 		
 		if(MonsterAtkCancel >= 1)
 		{
@@ -700,16 +664,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
@@ -734,11 +695,11 @@ public partial class BattleManager : MonoBehaviour {
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 		// This uses the same halved buff as HeroDamLabelFinal2, and no monster defence is
 		// subtracted. With totalAtk 30 and heroATKInB 3.4 the damage is 30 + 3 / 2 = 31.
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
 		
-		// TempAtk is already a whole number, so rounding leaves it unchanged and damCal ends up
-		// equal to TempAtk.
-		float tempdam = Mathf.Round(TempAtk);
+		// heroAtk is already a whole number, so rounding leaves it unchanged and damCal ends up
+		// equal to heroAtk.
+		float tempdam = Mathf.Round(heroAtk);
 		
 		int damCal;
 		damCal = (int) (tempdam + 0.5f );
@@ -759,16 +720,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
@@ -780,9 +738,9 @@ public partial class BattleManager : MonoBehaviour {
 	public void EnemyDamLabel2_2()
 	{
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
 		
-		float tempdam = Mathf.Round(TempAtk);
+		float tempdam = Mathf.Round(heroAtk);
 		
 		int damCal;
 		damCal = (int) (tempdam + 0.5f );
@@ -803,16 +761,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
@@ -824,9 +779,9 @@ public partial class BattleManager : MonoBehaviour {
 	public void EnemyDamLabel2_3()
 	{
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
 		
-		float tempdam = Mathf.Round(TempAtk);
+		float tempdam = Mathf.Round(heroAtk);
 		
 		int damCal;
 		damCal = (int) (tempdam + 0.5f );
@@ -846,16 +801,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
@@ -867,9 +819,9 @@ public partial class BattleManager : MonoBehaviour {
 	public void EnemyDamLabel2_4()
 	{
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
 		
-		float tempdam = Mathf.Round(TempAtk);
+		float tempdam = Mathf.Round(heroAtk);
 		
 		int damCal;
 		damCal = (int) (tempdam + 0.5f );
@@ -889,16 +841,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
@@ -910,9 +859,9 @@ public partial class BattleManager : MonoBehaviour {
 	public void EnemyDamLabel2_5()
 	{
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
 		
-		float tempdam = Mathf.Round(TempAtk);
+		float tempdam = Mathf.Round(heroAtk);
 		
 		int damCal;
 		damCal = (int) (tempdam + 0.5f );
@@ -932,16 +881,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
@@ -952,9 +898,9 @@ public partial class BattleManager : MonoBehaviour {
 	
 	public void EnemyDamLabel2_6()
 	{
-		var TempAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
+		var heroAtk = (GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)/2 );
 		
-		float tempdam = Mathf.Round(TempAtk);
+		float tempdam = Mathf.Round(heroAtk);
 		
 		int damCal;
 		damCal = (int) (tempdam + 0.5f );
@@ -974,16 +920,13 @@ public partial class BattleManager : MonoBehaviour {
 		bMLvLabel.text = "" + EnemyLv;
 		bMHpLabel.text = "" + EnemyHp  + " / " + EnemyFullHp;
 		
-		int TempDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
-		bMDfnLabel.text = "" + TempDef;
+		int enemyDef = (EnemyDfn + (int)(EnemyDEFInB + 0.5f));
+		bMDfnLabel.text = "" + enemyDef;
 		
-		int TempAtk2 = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
-		bMAtkLabel.text = "" + TempAtk2;
+		int enemyAtk = (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+		bMAtkLabel.text = "" + enemyAtk;
 		
-		float CurrentSF = EnemyHp;
-		float FullSF = EnemyFullHp;
-		
-		bMHpBar.fillAmount = CurrentSF * 1f / FullSF;
+		bMHpBar.fillAmount = EnemyHp * 1f / EnemyFullHp;
 		    
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
