@@ -98,13 +98,13 @@ public partial class BattleManager : MonoBehaviour
                         {
                             // While a buff is active, the special is chosen with a 2 in 3 chance
                             // and a plain attack with 1 in 3.
-                            int att = UnityEngine.Random.Range(0, 3);
+                            int roll = UnityEngine.Random.Range(0, 3);
 
-                            if (att < 2)
+                            if (roll < 2)
                             {
                                 MonsterFChoice();
                             }
-                            else if (att >= 2)
+                            else if (roll >= 2)
                             {
                                 Invoke("EnemyAttack", 0);
                             }
@@ -168,13 +168,13 @@ public partial class BattleManager : MonoBehaviour
 
                         else if (EnemyDEFInB > 0 || EnemyATKInB > 0)
                         {
-                            int att = UnityEngine.Random.Range(0, 3);
+                            int roll = UnityEngine.Random.Range(0, 3);
 
-                            if (att < 2)
+                            if (roll < 2)
                             {
                                 MonsterFChoice();
                             }
-                            else if (att >= 2)
+                            else if (roll >= 2)
                             {
                                 Invoke("EnemyAttack", 0);
                             }
@@ -210,8 +210,8 @@ public partial class BattleManager : MonoBehaviour
             // Each input flag becomes 1 when its step of the finishing skill is entered. A sum of
             // 3 means all three steps are done. The check runs every frame while FNSOn2 == 1,
             // which includes the frame the timeout block above has just run.
-            int testnum = finalSkillSumNum1 + finalSkillSumNum2 + finalSkillSumNum3;
-            if (testnum == 3)
+            int finalSkillSum = finalSkillSumNum1 + finalSkillSumNum2 + finalSkillSumNum3;
+            if (finalSkillSum == 3)
             {
                 // Resets the delay used by CheckCCCTimeFail to 30 so it does not fire during the
                 // attack animation.
@@ -317,13 +317,13 @@ public partial class BattleManager : MonoBehaviour
 
                     else if (EnemyDEFInB > 0 || EnemyATKInB > 0)
                     {
-                        int att = UnityEngine.Random.Range(0, 3);
+                        int roll = UnityEngine.Random.Range(0, 3);
 
-                        if (att < 2)
+                        if (roll < 2)
                         {
                             Invoke("MonsterFChoice", 0);
                         }
-                        else if (att >= 2)
+                        else if (roll >= 2)
                         {
                             Invoke("EnemyAttack", 0);
                         }
@@ -383,13 +383,13 @@ public partial class BattleManager : MonoBehaviour
 
                     else if (EnemyDEFInB > 0 || EnemyATKInB > 0)
                     {
-                        int att = UnityEngine.Random.Range(0, 3);
+                        int roll = UnityEngine.Random.Range(0, 3);
 
-                        if (att < 2)
+                        if (roll < 2)
                         {
                             Invoke("MonsterFChoice", 0);
                         }
-                        else if (att >= 2)
+                        else if (roll >= 2)
                         {
                             Invoke("EnemyAttack", 0);
                         }
@@ -926,7 +926,7 @@ public partial class BattleManager : MonoBehaviour
             goLabel5.text = "剩下的游戏币是？";
         }
 
-        goLabel6.text = string.Empty + GameManager.instance.GtempCoin;
+        goLabel6.text = "" + GameManager.instance.GtempCoin;
         countNum.text = "5";
 
         // Setting gameStart to 0 (persisted) is done here as well as in GameFinall.

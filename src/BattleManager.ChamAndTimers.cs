@@ -801,14 +801,14 @@ public partial class BattleManager : MonoBehaviour {
 			// repeating.
 			if(CCCTime >= CCCTime_Delay)
 			{
-				int Rand = Random.Range(0,3);
-				if(Rand==0)
+				int roll = Random.Range(0,3);
+				if(roll==0)
 				{
 					ChamLeft();
-				}else if(Rand==1)
+				}else if(roll==1)
 				{
 					ChamCenter();
-				}else if(Rand>=2)
+				}else if(roll>=2)
 				{
 					ChamRight();
 				}
@@ -858,8 +858,8 @@ public partial class BattleManager : MonoBehaviour {
 			
 			// The three partial inputs must total 3 to fire the final attack. This check comes
 			// after the timeout block, whose reset to zero stops a success in the same frame.
-			int FinalnummmmTMP = finalSkillSumNum1 + finalSkillSumNum2 + finalSkillSumNum3;
-			if(FinalnummmmTMP == 3)
+			int finalSkillSum = finalSkillSumNum1 + finalSkillSumNum2 + finalSkillSumNum3;
+			if(finalSkillSum == 3)
 			{
 				// A success also refills the fail timer, so the long 30 s restart does not cut off
 				// the attack animation.
