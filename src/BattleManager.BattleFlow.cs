@@ -1,9 +1,5 @@
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.Advertisements;
-using System;
 
 public partial class BattleManager : MonoBehaviour
 {
@@ -66,7 +62,7 @@ public partial class BattleManager : MonoBehaviour
                         // The int overload of Random.Range excludes the max, so this gives 0..6.
                         // The values 0-3 (4 of 7) choose the monster special, and 4, 5 and 6 each
                         // get 1 in 7.
-                        E_AttackType = UnityEngine.Random.Range(0, 7);
+                        E_AttackType = Random.Range(0, 7);
                         // Defend and attack-up can only be rolled while neither enemy buff is
                         // active. This stops the enemy from stacking buffs.
                         if (EnemyDEFInB == 0 && EnemyATKInB == 0)
@@ -98,7 +94,7 @@ public partial class BattleManager : MonoBehaviour
                         {
                             // While a buff is active, the special is chosen with a 2 in 3 chance
                             // and a plain attack with 1 in 3.
-                            int roll = UnityEngine.Random.Range(0, 3);
+                            int roll = Random.Range(0, 3);
 
                             if (roll < 2)
                             {
@@ -115,7 +111,7 @@ public partial class BattleManager : MonoBehaviour
                     {
                         // Without a full gauge the range is 0..5. Plain attack gets 4 of 6 (0-3),
                         // defend gets 1 (4), and attack-up gets 1 (5).
-                        E_AttackType = UnityEngine.Random.Range(0, 6);
+                        E_AttackType = Random.Range(0, 6);
                         if (EnemyDEFInB == 0 && EnemyATKInB == 0)
                         {
                             if (E_AttackType <= 3)
@@ -145,7 +141,7 @@ public partial class BattleManager : MonoBehaviour
                 {
                     if (f_MskillGage == 10)
                     {
-                        E_AttackType = UnityEngine.Random.Range(0, 7);
+                        E_AttackType = Random.Range(0, 7);
                         if (EnemyDEFInB == 0 && EnemyATKInB == 0)
                         {
                             if (E_AttackType <= 3)
@@ -168,7 +164,7 @@ public partial class BattleManager : MonoBehaviour
 
                         else if (EnemyDEFInB > 0 || EnemyATKInB > 0)
                         {
-                            int roll = UnityEngine.Random.Range(0, 3);
+                            int roll = Random.Range(0, 3);
 
                             if (roll < 2)
                             {
@@ -183,7 +179,7 @@ public partial class BattleManager : MonoBehaviour
 
                     else if (f_MskillGage < 10)
                     {
-                        E_AttackType = UnityEngine.Random.Range(0, 6);
+                        E_AttackType = Random.Range(0, 6);
                         if (EnemyDEFInB == 0 && EnemyATKInB == 0)
                         {
                             if (E_AttackType <= 3)
@@ -294,7 +290,7 @@ public partial class BattleManager : MonoBehaviour
             {
                 if (f_MskillGage == 10)
                 {
-                    E_AttackType = UnityEngine.Random.Range(0, 7);
+                    E_AttackType = Random.Range(0, 7);
                     if (EnemyDEFInB == 0 && EnemyATKInB == 0)
                     {
                         if (E_AttackType <= 3)
@@ -317,7 +313,7 @@ public partial class BattleManager : MonoBehaviour
 
                     else if (EnemyDEFInB > 0 || EnemyATKInB > 0)
                     {
-                        int roll = UnityEngine.Random.Range(0, 3);
+                        int roll = Random.Range(0, 3);
 
                         if (roll < 2)
                         {
@@ -332,7 +328,7 @@ public partial class BattleManager : MonoBehaviour
 
                 else if (f_MskillGage < 10)
                 {
-                    E_AttackType = UnityEngine.Random.Range(0, 6);
+                    E_AttackType = Random.Range(0, 6);
                     if (EnemyDEFInB == 0 && EnemyATKInB == 0)
                     {
                         if (E_AttackType <= 3)
@@ -360,7 +356,7 @@ public partial class BattleManager : MonoBehaviour
             {
                 if (f_MskillGage == 10)
                 {
-                    E_AttackType = UnityEngine.Random.Range(0, 7);
+                    E_AttackType = Random.Range(0, 7);
                     if (EnemyDEFInB == 0 && EnemyATKInB == 0)
                     {
                         if (E_AttackType <= 3)
@@ -383,7 +379,7 @@ public partial class BattleManager : MonoBehaviour
 
                     else if (EnemyDEFInB > 0 || EnemyATKInB > 0)
                     {
-                        int roll = UnityEngine.Random.Range(0, 3);
+                        int roll = Random.Range(0, 3);
 
                         if (roll < 2)
                         {
@@ -398,7 +394,7 @@ public partial class BattleManager : MonoBehaviour
 
                 else if (f_MskillGage < 10)
                 {
-                    E_AttackType = UnityEngine.Random.Range(0, 6);
+                    E_AttackType = Random.Range(0, 6);
                     if (EnemyDEFInB == 0 && EnemyATKInB == 0)
                     {
                         if (E_AttackType <= 3)
