@@ -363,8 +363,7 @@ public class GameManager : MonoBehaviour {
         //유저 전투력 불러오기
         if (GUserRank == 1)
         {
-            float num = Mathf.Round((heroAtk + weaponATK + armorATK + ringATK) * 0.3f);
-            GUserAtk = (int)num;
+            GUserAtk = (int)Mathf.Round((heroAtk + weaponATK + armorATK + ringATK) * 0.3f);
             // Each HeroAvataAni array needs at least 20 entries. Exactly one of the three sets is
             // left active: set 2 for rank 1, set 3 for rank 2 and set 1 for rank 0.
             for (int i = 0; i < 20; i++)
@@ -391,8 +390,7 @@ public class GameManager : MonoBehaviour {
         }
         else if (GUserRank == 2)
         {
-            float num = Mathf.Round((heroDfn + weaponDEF + armorDEF + ringDEF) * 0.3f);
-            GUserDef = (int)num;
+            GUserDef = (int)Mathf.Round((heroDfn + weaponDEF + armorDEF + ringDEF) * 0.3f);
             for (int i = 0; i < 20; i++)
             {
                 HeroAvataAni1[i].SetActive(false);
@@ -780,13 +778,12 @@ public class GameManager : MonoBehaviour {
     public void LeaderBoardTimeSet()
     {
         TimeManager.instance.time = TimeManager.instance.minutes * 1000f + TimeManager.instance.seconds * 10f;
-        float timeResult = TimeManager.instance.minutes * 1000f + TimeManager.instance.seconds * 10f;
         // The cast to int drops any fraction, so fractional seconds count in steps of 0.1 s.
-        int index = (int)timeResult;
+        int packedTime = (int)TimeManager.instance.time;
 
-        if (index > MainScene.instance.leaderTime)
+        if (packedTime > MainScene.instance.leaderTime)
         {
-            PlayerPrefs.SetInt("leaderTime", index);
+            PlayerPrefs.SetInt("leaderTime", packedTime);
         }
     }
 
@@ -853,9 +850,7 @@ public class GameManager : MonoBehaviour {
 
         if (GUserRank == 1)
         {
-            int num = heroAtk + weaponATK + armorATK + ringATK;
-            float num2 = Mathf.Round((num * 0.3f));
-            GUserAtk = (int)num2;
+            GUserAtk = (int)Mathf.Round((heroAtk + weaponATK + armorATK + ringATK) * 0.3f);
             for (int i = 0; i < 20; i++)
             {
                 HeroAvataAni1[i].SetActive(false);
@@ -878,9 +873,7 @@ public class GameManager : MonoBehaviour {
         }
         else if (GUserRank == 2)
         {
-            int num = heroDfn + weaponDEF + armorDEF + ringDEF;
-            float num2 = Mathf.Round((num * 0.3f));
-            GUserDef = (int)num2;
+            GUserDef = (int)Mathf.Round((heroDfn + weaponDEF + armorDEF + ringDEF) * 0.3f);
             for (int i = 0; i < 20; i++)
             {
                 HeroAvataAni1[i].SetActive(false);
@@ -1947,9 +1940,7 @@ public class GameManager : MonoBehaviour {
     {
         GUserRank = 1;
         PlayerPrefs.SetInt("userRank", GUserRank);
-        int heroPower = heroAtk + weaponATK + armorATK + ringATK;
-        float num = Mathf.Round(heroPower * 0.3f);
-        GUserAtk = (int)num;
+        GUserAtk = (int)Mathf.Round((heroAtk + weaponATK + armorATK + ringATK) * 0.3f);
         GUserDef = 0;
         totalAtk = heroAtk + weaponATK + armorATK + ringATK + GUserAtk;
         totalDef = heroDfn + weaponDEF + armorDEF + ringDEF + GUserDef;
@@ -1979,9 +1970,7 @@ public class GameManager : MonoBehaviour {
     {
         GUserRank = 2;
         PlayerPrefs.SetInt("userRank", GUserRank);
-        int heroDfns = heroDfn + weaponDEF + armorDEF + ringDEF;
-        float num = Mathf.Round((heroDfns * 0.3f));
-        GUserDef = (int)num;
+        GUserDef = (int)Mathf.Round((heroDfn + weaponDEF + armorDEF + ringDEF) * 0.3f);
         GUserAtk = 0;
         totalAtk = heroAtk + weaponATK + armorATK + ringATK + GUserAtk;
         totalDef = heroDfn + weaponDEF + armorDEF + ringDEF + GUserDef;
