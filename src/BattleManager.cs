@@ -516,11 +516,9 @@ public partial class BattleManager : MonoBehaviour {
 
 
         // 체력의 변동에 따른 반의 길이
-        float FH = GameManager.instance.heroHp;
-        float FFH = GameManager.instance.FullHp;
-        // Both operands are floats, so 45 of 100 HP fills 0.45 rather than the integer result 0.
-        // FullHp must be non-zero.
-        bHeroHpBar.fillAmount = (FH * 1.0f) / FFH;
+        // Multiplying by 1.0f makes this a float division, so 45 of 100 HP fills 0.45 rather than
+        // the integer result 0. FullHp must be non-zero.
+        bHeroHpBar.fillAmount = (GameManager.instance.heroHp * 1.0f) / GameManager.instance.FullHp;
 
         // Taking a hit fills the hero gauge by 1 and the monster gauge by 0.5. Landing a strike
         // does the reverse.
@@ -603,10 +601,8 @@ public partial class BattleManager : MonoBehaviour {
             bMAtkLabel.text = "" + enemyAtk;
 
             // 체력의 변동에 따른 반의 길이
-            float FH = EnemyHp;
-            float FFH = EnemyFullHp;
             // This uses the same float division as the hero bar, so EnemyFullHp must be non-zero.
-            bMHpBar.fillAmount = (FH * 1.0f) / FFH;
+            bMHpBar.fillAmount = (EnemyHp * 1.0f) / EnemyFullHp;
 
             // Landing a strike fills the monster gauge by 1 and the hero gauge by 0.5, each capped
             // at 10.
@@ -770,9 +766,7 @@ public partial class BattleManager : MonoBehaviour {
             bMAtkLabel.text = "" + enemyAtk;
 
             // 체력의 변동에 따른 반의 길이
-            float FH = EnemyHp;
-            float FFH = EnemyFullHp;
-            bMHpBar.fillAmount = (FH * 1.0f) / FFH;
+            bMHpBar.fillAmount = (EnemyHp * 1.0f) / EnemyFullHp;
 
             f_MskillGage += 1;
 
@@ -935,9 +929,7 @@ public partial class BattleManager : MonoBehaviour {
             bMAtkLabel.text = "" + enemyAtk;
 
             // 체력의 변동에 따른 반의 길이
-            float FH = EnemyHp;
-            float FFH = EnemyFullHp;
-            bMHpBar.fillAmount = (FH * 1.0f) / FFH;
+            bMHpBar.fillAmount = (EnemyHp * 1.0f) / EnemyFullHp;
 
             f_MskillGage += 1;
 
@@ -1092,9 +1084,7 @@ public partial class BattleManager : MonoBehaviour {
         bMAtkLabel.text = "" + enemyAtk;
 
         // 체력의 변동에 따른 반의 길이
-        float FH = EnemyHp;
-        float FFH = EnemyFullHp;
-        bMHpBar.fillAmount = (FH * 1.0f) / FFH;
+        bMHpBar.fillAmount = (EnemyHp * 1.0f) / EnemyFullHp;
 
         f_MskillGage += 1;
 

@@ -415,8 +415,8 @@ public class MainScene : MonoBehaviour {
 		
 		// Gives bar fill from 0 to 1, e.g. 30 / 120 HP gives 0.25. A zero full value gives NaN or
 		// infinity.
-		float hpPercent = (float)MainHeroHp / (float)MainFullHp;
-		float expPercent = (float)MainHeroExp / (float)MainFullExp;
+		float hpPercent = (float)MainHeroHp / MainFullHp;
+		float expPercent = (float)MainHeroExp / MainFullExp;
 		
 		TestNumber = hpPercent;
 		
